@@ -1,11 +1,8 @@
 using System;
-using MineRia.LiveScore.DataSources.ScoreboardData;
 using System.Reflection;
 using System.Net.Sockets;
 using System.IO;
 using VideoRenderService.Data;
-using VideoRenderService.Data.Serializable;
-using MineRia.LiveScore.Serialization;
 using MineRia.LiveScore.Data;
 using LiveScoreServer.Data.Controllers;
 using LiveScoreServer.Data.API_Server;

@@ -1,5 +1,4 @@
 using System;
-using MineRia.LiveScore.Serialization;
 
 namespace LiveScoreServer.Data
 {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using LiveScoreServer.Data.API_Server;
 using LiveScoreServer.Data.Controllers;
-using MineRia.LiveScore.DataSources.ScoreboardData;
 using LiveScoreServer.Sports.AllSports;
-using LiveScoreServer.Data.Remote_Services;
 using MineRia.LiveScore.Data;
 using VideoRenderService.Data;
 

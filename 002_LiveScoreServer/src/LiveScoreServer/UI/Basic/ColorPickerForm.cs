@@ -6,11 +6,6 @@ using DevExpress.XtraEditors.ColorPick.Picker;
 
 namespace LiveScoreServer.UI.Basic
 {
-    /// <summary>
-    /// Signature matches EventHandler, but the event always passes a null sender.
-    /// </summary>
-    public delegate void ColorPickerColorChanged(object sender, EventArgs arg);
-
     public class ColorPickerForm : FrmColorPicker
     {
         public event ColorPickerColorChanged OnColorChanged;

@@ -5,7 +5,6 @@ using System.Drawing;
 
 using log4net;
 
-using tvServices;
 
 using LiveScoreServer.Resources;
 using LiveScoreServer.Data.Controllers;

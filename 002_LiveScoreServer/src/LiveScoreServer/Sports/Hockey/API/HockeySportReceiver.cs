@@ -3,7 +3,6 @@ using System;
  *Created for sending commands from client to sports engine.
  */
 using MineRia.LiveScore.SportsEngine.Hockey;
-using RpcComm;
 using   LiveScoreServer.Data;
 using LiveScoreServer.Data.API_Server;
 

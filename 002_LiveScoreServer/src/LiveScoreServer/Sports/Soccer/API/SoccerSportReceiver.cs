@@ -1,10 +1,7 @@
 using System;
 using LiveScoreServer.Data.API_Server;
 using LiveScoreServer.Data;
-using RpcComm.Server;
-using RpcComm;
 using System.Net.Sockets;
-using LiveScoreServer.RPC;
 using VideoRenderService.Plugins.Soccer;
 using SoccerControl;
 

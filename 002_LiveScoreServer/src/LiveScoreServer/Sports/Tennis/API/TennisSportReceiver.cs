@@ -1,14 +1,9 @@
 using System;
 using LiveScoreServer.Data.API_Server;
 using LiveScoreServer.Data;
-using RpcComm.Server;
-using RpcComm;
-using LiveScoreServer.Sports.Tennis.RPC;
 using LiveScoreServer.Sports.Tennis.Controllers;
-using LiveScoreServer.Sports.Tennis.Contracts;
 using TennisControl;
 using System.Net.Sockets;
-using LiveScoreServer.RPC;
 
 namespace LiveScoreServer.Sports.Tennis.API
 {
