@@ -32,9 +32,15 @@ namespace LiveScoreServer.Tests
             Send(JObject.FromObject(command).ToString(Newtonsoft.Json.Formatting.None));
         }
 
+        /// <summary>The next line; null once the server closed the connection.</summary>
+        public string ReceiveLine()
+        {
+            return reader.ReadLine();
+        }
+
         public JObject Receive()
         {
-            return JObject.Parse(reader.ReadLine());
+            return JObject.Parse(ReceiveLine());
         }
 
         public void Dispose()
