@@ -6,6 +6,9 @@ using System.Threading;
 using LiveScoreServer.Data.API_Server;
 using Newtonsoft.Json.Linq;
 
+// The sports' caches, servers and settings are process-wide singletons: test classes run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace LiveScoreServer.Tests
 {
     /// <summary>A device on loopback that speaks the wire protocol: one JSON object per line.</summary>

@@ -32,10 +32,6 @@ namespace LiveScoreServer
         public static int Main(string[] args)
         {
             log4net.Config.BasicConfigurator.Configure();
-            SettingsController.PrepareSettingsDirectory();
-            SettingsController.LoadSettings();
-            ServerCache.ReloadAllScoreboards();
-
             SportType sport = ServerCache.SelectedSportType;
             if (args.Length > 0)
             {
@@ -49,6 +45,9 @@ namespace LiveScoreServer
                 sport = (SportType)Enum.Parse(typeof(SportType), name);
             }
 
+            SettingsController.PrepareSettingsDirectory();
+            SettingsController.LoadSettings();
+            ServerCache.ReloadAllScoreboards();
             ServerCache.SelectedSportType = sport;
             int port = int.Parse(SettingsController.ServerPort);
             StartServer(sport, port);

@@ -105,8 +105,8 @@ log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().Dec
                 if (Embedded)
                 {
                     // Embedded layouts are looked up as manifest resources of the running
-                    // assembly, under the name formed here from the fixed prefix and Filename.
-                    string scoreboardLayout = "LiveScoreServer.Scoreboards." + Filename;
+                    // assembly, under Filename, which already holds the resource prefix.
+                    string scoreboardLayout = Filename;
                     using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(scoreboardLayout))
                     {
                         StreamReader sr = new StreamReader(stream);

@@ -454,6 +454,8 @@ namespace LiveScoreServer.Data.Controllers {
                     content.AppendFormat($"</Scoreboard>");
                 }
                 content.AppendFormat($"</Scoreboards>");
+                content.AppendFormat($"<Scoreboard><Selected>{selectedScoreboard}</Selected></Scoreboard>");
+                content.AppendFormat("<ImageSelector><Path>{0}</Path><ImageHome>{1}</ImageHome><ImageAway>{2}</ImageAway></ImageSelector>", imagePath1, imagePathHome, imagePathAway);
                 // Each integration serialises its own inner XML, and this method only wraps it in
                 // the element that LoadSettings looks up.
                 content.AppendFormat($"<Daktronics>" + Daktronics.GetXML() +"</Daktronics>");
@@ -489,6 +491,7 @@ namespace LiveScoreServer.Data.Controllers {
                 }
                 else {
                     log.Warn("No settings file found, using defaults");
+                    LoadSettings(new XmlDocument());
                 }
             }
             catch (Exception e) {
@@ -515,16 +518,15 @@ namespace LiveScoreServer.Data.Controllers {
 
                 googleAnalytics = (root).GetBoolean("GoogleAnalytics", true);
 
-                // Paths are resolved by XMLHelper against the document, and the root-based
-                // GetBoolean calls use paths relative to the root element, so the two styles take
-                // differently rooted paths.
-                controlMode = XMLHelper.GetInt32("Server/RemoteControl/Mode", doc);
+                // XMLHelper takes its document paths under the root element, as the root-based
+                // GetBoolean calls do.
+                controlMode = XMLHelper.GetInt32("Server/RemoteControl/Mode", doc, 2);
                 selectedScoreboard = XMLHelper.GetInt32("Scoreboard/Selected", doc);
 
-                serverPort = XMLHelper.GetString("Server/RemoteControl/Port", doc);
-                serverPassword = XMLHelper.GetString("Server/RemoteControl/Password", doc);
+                serverPort = XMLHelper.GetString("Server/Port", doc);
+                serverPassword = XMLHelper.GetString("Server/Password", doc);
 
-                animationsEnabled = XMLHelper.GetBoolean("Animations/Enabled", doc, true);
+                animationsEnabled = XMLHelper.GetBoolean("Server/Animations/Enabled", doc, false);
 
                 SFTPserver = (root).GetBoolean("SFTP/Enabled", false);
 
@@ -532,7 +534,7 @@ namespace LiveScoreServer.Data.Controllers {
                 imagePathHome = XMLHelper.GetString("ImageSelector/ImageHome", doc);
                 imagePathAway = XMLHelper.GetString("ImageSelector/ImageAway", doc);
 
-                userLayouts = LoadUserLayouts("Scoreboard/Layouts", doc);
+                userLayouts = LoadUserLayouts("Scoreboards", doc);
 
                 imageOutputEnabled = XMLHelper.GetBoolean("ImageOutput/Enabled", doc, false);
                 imageOutputPath = XMLHelper.GetString("ImageOutput/Path", doc);
@@ -557,7 +559,7 @@ namespace LiveScoreServer.Data.Controllers {
                 twitterEnabled = Convert.ToBoolean( XMLHelper.GetInt32("Twitter/Enabled",doc,0));
                 twitterAccount = XMLHelper.GetString("Twitter/Account",doc);
 
-                twitterAccessToken = XMLHelper.GetString("Twitter/AccessTokenKey", doc);
+                twitterAccessToken = XMLHelper.GetString("Twitter/AccessToken", doc);
                 twitterAccessTokenSecret = XMLHelper.GetString("Twitter/AccessTokenSecret", doc);
 
                 facebookEnabled = Convert.ToBoolean(XMLHelper.GetInt32("Facebook/Enabled", doc, 0));
@@ -573,7 +575,7 @@ namespace LiveScoreServer.Data.Controllers {
                 
                 // The default background is RGB 59, 86, 165, used when no Appearance/Background
                 // node is found.
-                ColorBackground = GetColor("Appearance/Background", Color.FromArgb(59,86,165), doc);
+                ColorBackground = GetColor("Server/Appearance/Background", Color.FromArgb(59,86,165), doc);
                 
                 XmlNode NDIXmlNode = doc.SelectSingleNode("Livescore/NDI");
                 if(NDIXmlNode != null) {
@@ -738,7 +740,7 @@ namespace LiveScoreServer.Data.Controllers {
         }
 
         /// <summary>
-        /// Each child must have Name, File and Sport elements. Any exception discards all layouts,
+        /// Each child must have Name, Filename and Sport elements. Any exception discards all layouts,
         /// logs the error and returns an empty list rather than a partial one.
         /// </summary>
         private static List<ScoreboardLayout> LoadUserLayouts(string name, XmlDocument doc) {
@@ -750,13 +752,13 @@ namespace LiveScoreServer.Data.Controllers {
                         foreach (XmlNode temp in node.ChildNodes) {
                             ScoreboardLayout tab = new ScoreboardLayout();
                             tab.Name = temp["Name"].InnerText;
-                            tab.Filename = temp["File"].InnerText;
-                            string sport = temp["Sport"].InnerText;
-                            // Sport codes here run from "0" to "8". A code outside that range
-                            // leaves the layout's Sport at its constructed default.
+                            tab.Filename = temp["Filename"].InnerText;
+                            string sport = (Convert.ToInt32(temp["Sport"].InnerText) - 1).ToString();
+                            // SaveSettings writes the codes 1 to 9, read here as "0" to "8". A code
+                            // outside that range leaves the layout's Sport at its constructed default.
                             if (sport.Equals("0")) {
                                 tab.Sport = SportType.American_Football;
-                            } if (sport.Equals("1")) {
+                            } else if (sport.Equals("1")) {
                                 tab.Sport = SportType.Basketball;
                             }
                             else if (sport.Equals("2")) {

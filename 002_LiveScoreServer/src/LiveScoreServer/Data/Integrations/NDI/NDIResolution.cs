@@ -53,8 +53,8 @@ namespace LiveScoreServer.Data.Integrations.NDI
         {
             get
             {
-                // Appends to the ToString output, for example "1080p - 25 fps - 1080p) - W:1920".
-                return this.ToString() + " - " + Height + "p) - W:" + Width;
+                // Appends to the ToString output, for example "1080p - 25 fps - (1080p) - W:1920".
+                return this.ToString() + " - (" + Height + "p) - W:" + Width;
             }
         }
 

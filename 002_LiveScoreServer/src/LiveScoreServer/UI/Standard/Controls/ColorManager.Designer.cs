@@ -62,7 +62,7 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.labelControl3.Name = "labelControl3";
             this.labelControl3.Size = new System.Drawing.Size(59, 15);
             this.labelControl3.TabIndex = 71;
-            this.labelControl3.Text = "Secondary\r\n";
+            this.labelControl3.Text = "Away Color";
             // 
             // labelControl12
             // 
@@ -139,7 +139,7 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.labelControl16.Name = "labelControl16";
             this.labelControl16.Size = new System.Drawing.Size(62, 15);
             this.labelControl16.TabIndex = 76;
-            this.labelControl16.Text = "Away Color";
+            this.labelControl16.Text = "Home Color";
             // 
             // labelControl17
             // 
@@ -148,7 +148,7 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.labelControl17.Name = "labelControl17";
             this.labelControl17.Size = new System.Drawing.Size(85, 15);
             this.labelControl17.TabIndex = 80;
-            this.labelControl17.Text = "Text Color";
+            this.labelControl17.Text = "Secondary";
             // 
             // labelControl18
             // 
@@ -157,7 +157,7 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.labelControl18.Name = "labelControl18";
             this.labelControl18.Size = new System.Drawing.Size(71, 15);
             this.labelControl18.TabIndex = 78;
-            this.labelControl18.Text = "Home Color";
+            this.labelControl18.Text = "Primary";
             // 
             // labelControl19
             // 
@@ -166,7 +166,7 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.labelControl19.Name = "labelControl19";
             this.labelControl19.Size = new System.Drawing.Size(53, 15);
             this.labelControl19.TabIndex = 82;
-            this.labelControl19.Text = "Primary";
+            this.labelControl19.Text = "Text Color";
             // 
             // checkEdit1
             // 

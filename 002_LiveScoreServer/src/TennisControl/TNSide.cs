@@ -1,0 +1,11 @@
+namespace TennisControl
+{
+    /// <summary>
+    /// The player shown as serving.
+    /// </summary>
+    public enum TNSide : byte
+    {
+        Away,
+        Home
+    }
+}
