@@ -75,7 +75,7 @@ namespace LiveScoreServer.Tests
             Console.SetOut(output);
             try
             {
-                Assert.Equal(1, Program.Main(new[] { "Curling" }));
+                Assert.Equal(1, Program.Start(new[] { "Curling" }));
             }
             finally
             {

@@ -11,6 +11,7 @@ using log4net.Config;
 using log4net.Core;
 using log4net.Repository.Hierarchy;
 using LiveScoreServer.Data;
+using LiveScoreServer.Data.API_Server;
 using LiveScoreServer.Data.AppConnector;
 using LiveScoreServer.Data.AppConnector.Base;
 using LiveScoreServer.Data.Settings;
@@ -156,6 +157,26 @@ namespace LiveScoreServer.Tests
             S.XmlOutputFile = ".xml";
             S.TextOutputFile = "scores.TXT";
             Assert.Equal(new[] { "LiveScore.jpg", "LiveScore.xml", "scores.TXT.txt" }, new[] { S.OutputImageFilenameFull, S.XmlOutputFile, S.TextOutputFile });
+        }
+
+        [Fact]
+        public void TheStartListensOnTheSavedPort()
+        {
+            int port = TestClient.FreePort();
+            S.LoadSettings(new XmlDocument());
+            S.ServerPort = port.ToString();
+            Assert.True(S.SaveSettings());
+            S.ServerPort = "1";
+            try
+            {
+                Assert.Equal(0, Program.Start(new[] { "tennis" }));
+                using (TestClient client = new TestClient(port))
+                    Assert.Equal("TennisState", (string)client.Receive()["Command"]);
+            }
+            finally
+            {
+                TennisServerController.Stop();
+            }
         }
 
         /// <summary>SettingsController's public properties, as text.</summary>

@@ -32,6 +32,18 @@ namespace LiveScoreServer
         public static int Main(string[] args)
         {
             log4net.Config.BasicConfigurator.Configure();
+            int exitCode = Start(args);
+            if (exitCode == 0)
+                Thread.Sleep(Timeout.Infinite);
+            return exitCode;
+        }
+
+        /// <summary>
+        /// Picks the sport from the arguments, loads the settings and layouts and starts that sport's
+        /// server on the settings port. Returns the exit code: 1 for an unknown sport.
+        /// </summary>
+        public static int Start(string[] args)
+        {
             SportType sport = ServerCache.SelectedSportType;
             if (args.Length > 0)
             {
@@ -52,8 +64,6 @@ namespace LiveScoreServer
             int port = int.Parse(SettingsController.ServerPort);
             StartServer(sport, port);
             Console.WriteLine("LiveScoreServer: " + sport + " on port " + port);
-
-            Thread.Sleep(Timeout.Infinite);
             return 0;
         }
 

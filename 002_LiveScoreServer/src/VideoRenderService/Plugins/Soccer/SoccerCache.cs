@@ -9,7 +9,7 @@ namespace VideoRenderService.Plugins.Soccer
     /// The state of the soccer match: scores, the part being played, the match clock counting up
     /// through it, and the additional time. Its public properties are the state a client is sent.
     /// </summary>
-    public class SoccerCache
+    public class SoccerCache : ClockedGameCache
     {
         /// <summary>The match time each part ends at, in seconds, in SCHalftime order.</summary>
         private static readonly int[] PartEnds = { 45 * 60, 90 * 60, 105 * 60, 120 * 60 };
@@ -21,16 +21,11 @@ namespace VideoRenderService.Plugins.Soccer
             SetHalfTime(SCHalftime.FirstHalf);
         }
 
-        public bool GameStarted { get; private set; }
-
         public int ScoreAway { get; private set; }
 
         public int ScoreHome { get; private set; }
 
         public SCHalftime HalfTime { get; private set; }
-
-        /// <summary>The match time, from where the part starts up to where it ends.</summary>
-        public GameClock Clock { get; private set; }
 
         public bool AdditionalTimeEnabled { get; private set; }
 
@@ -43,38 +38,11 @@ namespace VideoRenderService.Plugins.Soccer
             client.SendMessage("UpdateMatch", this);
         }
 
-        public void StartGame()
-        {
-            GameStarted = true;
-        }
-
-        /// <summary>Ends the match; the clock stops with it.</summary>
-        public void StopGame()
-        {
-            Clock.Stop();
-            GameStarted = false;
-        }
-
-        public void StartTime()
-        {
-            Clock.Start();
-        }
-
-        public void StopTime()
-        {
-            Clock.Stop();
-        }
-
         /// <summary>Stops the clock at the start of the part being played.</summary>
-        public void ResetTime()
+        public override void ResetTime()
         {
             Clock.Stop();
             Clock.Set(PartStart(HalfTime));
-        }
-
-        public void SetTime(int seconds)
-        {
-            Clock.Set(seconds);
         }
 
         public void IncreaseScoreAway()

@@ -8,7 +8,7 @@ namespace LiveScoreServer.Sports.MMA.Data
     /// The one fight the server keeps: the round (never below one) and the round clock, which
     /// counts down once a second while running.
     /// </summary>
-    public class MMACache
+    public class MMACache : ClockedGameCache
     {
         #region Fields
 
@@ -36,27 +36,11 @@ namespace LiveScoreServer.Sports.MMA.Data
             get { return instance; }
         }
 
-        public bool GameStarted { get; private set; }
-
         public int Round { get; private set; }
-
-        public GameClock Clock { get; private set; }
 
         #endregion
 
         #region Public Methods and Operators
-
-        public void StartGame()
-        {
-            GameStarted = true;
-        }
-
-        /// <summary>Ends the fight; the clock stops with it.</summary>
-        public void StopGame()
-        {
-            GameStarted = false;
-            Clock.Stop();
-        }
 
         public void IncreaseRounds()
         {
@@ -66,27 +50,6 @@ namespace LiveScoreServer.Sports.MMA.Data
         public void DecreaseRounds()
         {
             Round = Math.Max(1, Round - 1);
-        }
-
-        public void StartTime()
-        {
-            Clock.Start();
-        }
-
-        public void StopTime()
-        {
-            Clock.Stop();
-        }
-
-        /// <summary>Puts the time on the clock, in seconds; ResetTime goes back to it from then on.</summary>
-        public void SetTime(int seconds)
-        {
-            Clock.Set(seconds);
-        }
-
-        public void ResetTime()
-        {
-            Clock.Reset();
         }
 
         #endregion

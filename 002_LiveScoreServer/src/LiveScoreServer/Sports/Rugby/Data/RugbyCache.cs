@@ -9,7 +9,7 @@ namespace LiveScoreServer.Sports.Rugby.Data
     /// The state of the one rugby match the server runs. Its public properties are the state a
     /// client is sent; counts never go below zero.
     /// </summary>
-    public class RugbyCache
+    public class RugbyCache : ClockedGameCache
     {
         /// <summary>The length of a match: the clock counts up once a second and stops at 80:00.</summary>
         private const int MatchSeconds = 80 * 60;
@@ -24,7 +24,6 @@ namespace LiveScoreServer.Sports.Rugby.Data
             Statistics = new RugbyStatistics();
         }
 
-        public bool GameStarted { get; private set; }
         public int ScoreAway { get; private set; }
         public int ScoreHome { get; private set; }
         public RBHalftime Period { get; private set; }
@@ -34,45 +33,12 @@ namespace LiveScoreServer.Sports.Rugby.Data
         public int MetresGained { get; private set; }
         public RugbyTerritory Territory { get; private set; }
         public RugbyPossession Possession { get; private set; }
-        public GameClock Clock { get; private set; }
         public RugbyStatistics Statistics { get; private set; }
 
         /// <summary>Sends the match state to the client as one JSON line.</summary>
         public void SendInitMessage(LiveScoreClient client)
         {
             client.SendMessage("RugbyState", this);
-        }
-
-        public void StartGame()
-        {
-            GameStarted = true;
-        }
-
-        /// <summary>Ends the match; the clock stops with it.</summary>
-        public void StopGame()
-        {
-            GameStarted = false;
-            Clock.Stop();
-        }
-
-        public void StartTime()
-        {
-            Clock.Start();
-        }
-
-        public void StopTime()
-        {
-            Clock.Stop();
-        }
-
-        public void SetTime(int seconds)
-        {
-            Clock.Set(seconds);
-        }
-
-        public void ResetTime()
-        {
-            Clock.Reset();
         }
 
         public void IncreaseScoreAway(RBPointType type)

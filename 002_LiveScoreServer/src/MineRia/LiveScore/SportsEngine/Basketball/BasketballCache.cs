@@ -7,7 +7,7 @@ namespace MineRia.LiveScore.SportsEngine.Basketball
     /// The state of the basketball game, shared by every client of the basketball server. The game
     /// clock counts down from the period's length; the shot clock counts down with it.
     /// </summary>
-    public class BasketballCache
+    public class BasketballCache : ClockedGameCache
     {
         private const int PeriodSeconds = 600;
         private const int ShotClockSeconds = 24;
@@ -27,10 +27,6 @@ namespace MineRia.LiveScore.SportsEngine.Basketball
         {
             get { return instance; }
         }
-
-        public bool GameStarted { get; private set; }
-
-        public GameClock Clock { get; private set; }
 
         public int ShotClock { get; private set; }
 
@@ -63,38 +59,10 @@ namespace MineRia.LiveScore.SportsEngine.Basketball
         }
 
         /// <summary>Starts a new game: everything back to the start of the first period.</summary>
-        public void StartGame()
+        public override void StartGame()
         {
             NewGame();
-            GameStarted = true;
-        }
-
-        /// <summary>Ends the game and stops its clock.</summary>
-        public void StopGame()
-        {
-            Clock.Stop();
-            GameStarted = false;
-        }
-
-        public void StartTime()
-        {
-            Clock.Start();
-        }
-
-        public void StopTime()
-        {
-            Clock.Stop();
-        }
-
-        /// <summary>Puts the time on the game clock; below zero is zero.</summary>
-        public void SetTime(int seconds)
-        {
-            Clock.Set(seconds);
-        }
-
-        public void ResetTime()
-        {
-            Clock.Reset();
+            base.StartGame();
         }
 
         public void IncreaseScoreAway(int points)

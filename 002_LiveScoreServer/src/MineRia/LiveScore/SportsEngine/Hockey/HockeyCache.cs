@@ -7,7 +7,7 @@ namespace MineRia.LiveScore.SportsEngine.Hockey
     /// The state of the hockey game: scores, shots, period, the game clock counting down each
     /// period, and the penalties. Its public properties are the state a client is sent.
     /// </summary>
-    public class HockeyCache
+    public class HockeyCache : ClockedGameCache
     {
         /// <summary>The length of a period, in seconds.</summary>
         private const int PeriodLength = 20 * 60;
@@ -21,8 +21,6 @@ namespace MineRia.LiveScore.SportsEngine.Hockey
             Period = 1;
         }
 
-        public bool GameStarted { get; private set; }
-
         public int Period { get; private set; }
 
         public int ScoreAway { get; private set; }
@@ -33,46 +31,12 @@ namespace MineRia.LiveScore.SportsEngine.Hockey
 
         public int ShotsHome { get; private set; }
 
-        public GameClock Clock { get; private set; }
-
         public HockeyPenalties Penalties { get; private set; }
 
         /// <summary>The game time played: the periods before this one and this period's run-down.</summary>
         public int TotalGameSeconds
         {
             get { return Period * PeriodLength - Clock.Seconds; }
-        }
-
-        public void StartGame()
-        {
-            GameStarted = true;
-        }
-
-        /// <summary>Ends the game; the clock stops with it.</summary>
-        public void StopGame()
-        {
-            Clock.Stop();
-            GameStarted = false;
-        }
-
-        public void StartTime()
-        {
-            Clock.Start();
-        }
-
-        public void StopTime()
-        {
-            Clock.Stop();
-        }
-
-        public void SetTime(int seconds)
-        {
-            Clock.Set(seconds);
-        }
-
-        public void ResetTime()
-        {
-            Clock.Reset();
         }
 
         /// <summary>A period starts with a full, stopped clock.</summary>

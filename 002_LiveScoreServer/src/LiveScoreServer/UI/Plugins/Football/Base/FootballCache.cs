@@ -8,7 +8,7 @@ namespace LiveScoreServer.UI.Plugins.Football.Base
     /// The state of the football game, shared by every client of the football server. The game
     /// clock counts down from the quarter's length.
     /// </summary>
-    public class FootballCache
+    public class FootballCache : ClockedGameCache
     {
         private const int QuarterSeconds = 900;
         private const int TimeoutsPerTeam = 3;
@@ -25,10 +25,6 @@ namespace LiveScoreServer.UI.Plugins.Football.Base
         {
             get { return instance; }
         }
-
-        public bool GameStarted { get; private set; }
-
-        public GameClock Clock { get; private set; }
 
         public int Quarter { get; private set; }
 
@@ -58,38 +54,10 @@ namespace LiveScoreServer.UI.Plugins.Football.Base
         public int TimeoutsHome { get; private set; }
 
         /// <summary>Starts a new game: everything back to the start of the first quarter.</summary>
-        public void StartGame()
+        public override void StartGame()
         {
             NewGame();
-            GameStarted = true;
-        }
-
-        /// <summary>Ends the game and stops its clock.</summary>
-        public void StopGame()
-        {
-            Clock.Stop();
-            GameStarted = false;
-        }
-
-        public void StartTime()
-        {
-            Clock.Start();
-        }
-
-        public void StopTime()
-        {
-            Clock.Stop();
-        }
-
-        /// <summary>Puts the time on the game clock; below zero is zero.</summary>
-        public void SetTime(int seconds)
-        {
-            Clock.Set(seconds);
-        }
-
-        public void ResetTime()
-        {
-            Clock.Reset();
+            base.StartGame();
         }
 
         public void IncreaseScoreAway(int score)

@@ -10,7 +10,7 @@ namespace MineRia.LiveScore.SportsEngine.Sports.GenericSport
     /// games per team, a game clock counting up, a shot clock counting down, whether each clock is
     /// shown and which side each team is on.
     /// </summary>
-    public class MultiSportCache
+    public class MultiSportCache : ClockedGameCache
     {
         #region Fields
 
@@ -40,8 +40,6 @@ namespace MineRia.LiveScore.SportsEngine.Sports.GenericSport
             get { return instance; }
         }
 
-        public bool GameStarted { get; private set; }
-
         public int ScoreHome { get; private set; }
 
         public int ScoreAway { get; private set; }
@@ -49,9 +47,6 @@ namespace MineRia.LiveScore.SportsEngine.Sports.GenericSport
         public int GamesHome { get; private set; }
 
         public int GamesAway { get; private set; }
-
-        /// <summary>The game clock: counts up from zero, with no end.</summary>
-        public GameClock Clock { get; private set; }
 
         public bool ClockDisplayed { get; private set; }
 
@@ -70,39 +65,11 @@ namespace MineRia.LiveScore.SportsEngine.Sports.GenericSport
 
         #region Public Methods and Operators
 
-        public void StartGame()
-        {
-            GameStarted = true;
-        }
-
         /// <summary>Ends the game; both clocks stop with it.</summary>
-        public void StopGame()
+        public override void StopGame()
         {
-            GameStarted = false;
-            Clock.Stop();
+            base.StopGame();
             ShotClock.Stop();
-        }
-
-        public void StartTime()
-        {
-            Clock.Start();
-        }
-
-        public void StopTime()
-        {
-            Clock.Stop();
-        }
-
-        /// <summary>Puts the game clock at the time, in seconds.</summary>
-        public void SetTime(int seconds)
-        {
-            Clock.Set(seconds);
-        }
-
-        /// <summary>Stops the game clock and puts it back to zero.</summary>
-        public void ResetTime()
-        {
-            Clock.Reset();
         }
 
         public void IncreaseScoreHome()
