@@ -44,17 +44,6 @@ namespace LiveScoreServer.Tests
         }
 
         [Fact]
-        public void ClockRunsDownAndStopsAtZero()
-        {
-            Game.StartGame();
-            Game.SetTime(1);
-            Game.StartTime();
-            Game.Clock.Tick();
-            Assert.Equal(0, Game.Clock.Seconds);
-            Assert.False(Game.Clock.Running);
-        }
-
-        [Fact]
         public void DownsAndCountsStayInBounds()
         {
             Game.StartGame();

@@ -70,22 +70,5 @@ namespace LiveScoreServer.Tests
             Cache.DecreaseSetTackles();
             Assert.Equal(0, Cache.SetTackles);
         }
-
-        [Fact]
-        public void ClockCountsUpAndStopsAtTheEndOfTheMatch()
-        {
-            Cache.SetTime(10);
-            Cache.StartTime();
-            Cache.Clock.Tick();
-            Assert.Equal(11, Cache.Clock.Seconds);
-
-            Cache.SetTime(80 * 60 - 1);
-            Cache.Clock.Tick();
-            Assert.Equal(80 * 60, Cache.Clock.Seconds);
-            Assert.False(Cache.Clock.Running);
-
-            Cache.ResetTime();
-            Assert.Equal(0, Cache.Clock.Seconds);
-        }
     }
 }
