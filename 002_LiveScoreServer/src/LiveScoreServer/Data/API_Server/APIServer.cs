@@ -30,9 +30,6 @@ namespace LiveScoreServer.Data.API_Server
         /// <summary>Whether the server is listening.</summary>
         public bool Listening { get; private set; }
 
-        /// <summary>The port the server listens on, once started.</summary>
-        public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
-
         public void Start(int port)
         {
             listener = new TcpListener(IPAddress.Any, port);
