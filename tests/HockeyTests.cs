@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading;
 using LiveScoreServer.Data;
 using LiveScoreServer.Data.API_Server;
 using LiveScoreServer.Sports.Hockey.API;
@@ -63,6 +64,19 @@ namespace LiveScoreServer.Tests
             Assert.Equal(1200, cache.Clock.Seconds);
             cache.SetTime(1190);
             Assert.Equal(1210, cache.TotalGameSeconds);
+        }
+
+        [Fact]
+        public void PartsOfASecondCountAcrossStopAndStart()
+        {
+            cache.SetTime(600);
+            for (int i = 0; i < 5; i++)
+            {
+                cache.StartTime();
+                Thread.Sleep(900);
+                cache.StopTime();
+            }
+            Assert.InRange(cache.Clock.Seconds, 594, 597);
         }
 
         [Fact]

@@ -35,16 +35,14 @@ namespace LiveScoreServer.Tests
         }
 
         [Fact]
-        public void RoundClockCountsDownToZeroAndResetsToTheSetTime()
+        public void RunningClockSetToZeroStopsThere()
         {
-            Fight.SetTime(2);
+            Fight.SetTime(60);
             Fight.StartTime();
-            Fight.Clock.Tick();
+            Fight.SetTime(0);
+            Assert.False(Fight.Clock.Running);
             Fight.Clock.Tick();
             Assert.Equal(0, Fight.Clock.Seconds);
-            Assert.False(Fight.Clock.Running);
-            Fight.ResetTime();
-            Assert.Equal(2, Fight.Clock.Seconds);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Threading;
 using Newtonsoft.Json;
 
@@ -6,7 +7,8 @@ namespace LiveScoreServer.Sports.AllSports
 {
     /// <summary>
     /// A game clock shared by the sports: it ticks once a second while running, down to zero or up
-    /// to its period's length, and stops there.
+    /// to its period's length, and stops there. The part of a second that ran before a stop counts
+    /// towards the next tick.
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
     public class GameClock
@@ -14,6 +16,8 @@ namespace LiveScoreServer.Sports.AllSports
         private readonly object clockLock = new object();
         private Timer timer;
         private int startSeconds;
+        private readonly Stopwatch sinceTick = new Stopwatch();
+        private long carriedMilliseconds;
 
         /// <param name="countDown">Counts down to zero when true, up to the period length when false.</param>
         /// <param name="periodSeconds">The period's length: where a count-down clock starts and a count-up clock stops (0: no end).</param>
@@ -41,7 +45,7 @@ namespace LiveScoreServer.Sports.AllSports
 
         /// <summary>
         /// Puts the time on the clock. A count-down clock also resets to it from then on.
-        /// A negative time is taken as zero.
+        /// A negative time is taken as zero; a running clock at its end stops there.
         /// </summary>
         public void Set(int seconds)
         {
@@ -50,6 +54,8 @@ namespace LiveScoreServer.Sports.AllSports
                 Seconds = Math.Max(0, seconds);
                 if (CountDown)
                     startSeconds = Seconds;
+                if (AtEnd())
+                    Stop();
             }
         }
 
@@ -60,7 +66,8 @@ namespace LiveScoreServer.Sports.AllSports
                 if (Running || AtEnd())
                     return;
                 Running = true;
-                timer = new Timer(state => Tick(), null, 1000, 1000);
+                sinceTick.Restart();
+                timer = new Timer(state => Tick(), null, 1000 - carriedMilliseconds, 1000);
             }
         }
 
@@ -68,6 +75,8 @@ namespace LiveScoreServer.Sports.AllSports
         {
             lock (clockLock)
             {
+                if (Running)
+                    carriedMilliseconds = Math.Min(999, carriedMilliseconds + sinceTick.ElapsedMilliseconds);
                 Running = false;
                 if (timer != null)
                 {
@@ -84,6 +93,7 @@ namespace LiveScoreServer.Sports.AllSports
             {
                 Stop();
                 Seconds = startSeconds;
+                carriedMilliseconds = 0;
             }
         }
 
@@ -94,6 +104,8 @@ namespace LiveScoreServer.Sports.AllSports
             {
                 if (!Running)
                     return;
+                sinceTick.Restart();
+                carriedMilliseconds = 0;
                 Seconds += CountDown ? -1 : 1;
                 if (AtEnd())
                     Stop();
