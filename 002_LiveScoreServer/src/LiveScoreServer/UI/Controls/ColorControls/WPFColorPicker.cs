@@ -9,7 +9,8 @@ namespace LiveScoreServer.UI.Controls.ColorControls
 {
     /// <summary>
     /// A swatch showing a brush. A click opens the GradientColorPicker with that brush; on OK the
-    /// swatch takes the picker's brush and OnUpdated is raised.
+    /// swatch takes the picker's brush and OnUpdated is raised. The control's transparent background
+    /// takes the click while the swatch has no brush yet.
     /// </summary>
     public class WPFColorPicker : UserControl
     {
@@ -23,10 +24,11 @@ namespace LiveScoreServer.UI.Controls.ColorControls
                 Height = 24,
                 VerticalAlignment = VerticalAlignment.Top,
                 BorderBrush = Brushes.Gray,
-                BorderThickness = new Thickness(1),
-                Cursor = Cursors.Hand
+                BorderThickness = new Thickness(1)
             };
-            swatch.MouseLeftButtonUp += Swatch_MouseLeftButtonUp;
+            Background = Brushes.Transparent;
+            Cursor = Cursors.Hand;
+            MouseLeftButtonUp += Swatch_MouseLeftButtonUp;
             Content = swatch;
         }
 
