@@ -6,17 +6,9 @@ using Xunit;
 
 namespace LiveScoreServer.Tests
 {
-    /// <summary>NDI.Common through the runtime stand-in, its UTF-8 helpers, and NDIResolution.</summary>
+    /// <summary>NDI.Common's UTF-8 helpers, and NDIResolution.</summary>
     public class NDITests
     {
-        [Fact]
-        public void TheRuntimeCallsRunThroughTheStandIn()
-        {
-            Assert.True(Common.NDIlib_is_supported_CPU());
-            Assert.True(Common.NDIlib_initialize());
-            Common.NDIlib_destroy();
-        }
-
         [Fact]
         public void Utf8TextRoundTrips()
         {

@@ -89,7 +89,7 @@ namespace LiveScoreServer.Tests
             S.LoadSettings();
             Assert.Equal("43350", S.ServerPort);
             Assert.Equal(RemoteControlMode.FullControl, S.ControlMode);
-            Assert.False(S.AnimationsEnabled);
+            Assert.True(S.AnimationsEnabled);
             Assert.Equal(Color.FromArgb(59, 86, 165).ToArgb(), S.ColorBackground.ToArgb());
             Assert.Equal(18, S.AppConnectTemplates.Count);
         }

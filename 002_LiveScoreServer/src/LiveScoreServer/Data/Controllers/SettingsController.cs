@@ -526,7 +526,7 @@ namespace LiveScoreServer.Data.Controllers {
                 serverPort = XMLHelper.GetString("Server/Port", doc);
                 serverPassword = XMLHelper.GetString("Server/Password", doc);
 
-                animationsEnabled = XMLHelper.GetBoolean("Server/Animations/Enabled", doc, false);
+                animationsEnabled = XMLHelper.GetBoolean("Server/Animations/Enabled", doc, true);
 
                 SFTPserver = (root).GetBoolean("SFTP/Enabled", false);
 
