@@ -33,6 +33,9 @@ namespace LiveScoreServer.Tests
                     Game.Clock.Tick();
                     client.Send(new { Command = "ToggleTimer" });
                     Assert.True(SpinWait.SpinUntil(() => !Game.TimerRunning, 2000));
+                    client.Send(new { Command = "StartTimer" });
+                    Assert.True(SpinWait.SpinUntil(() => Game.TimerRunning, 2000));
+                    Game.StopTime();
                 }
                 Assert.Equal(3, Game.ScoreHome);
                 Assert.Equal(0, Game.ScoreAway);

@@ -28,13 +28,15 @@ namespace LiveScoreServer.Tests
                     new { Command = "App.PanelTeam.IncrementScoreHome", Score = 0 },
                     new { Command = "App.PanelGame.SetDownsYards", gameDown = 3, gameYards = 8 },
                     new { Command = "App.PanelGame.SetPossession", gamePossession = (int)FBPossession.Home },
-                    new { Command = "App.PanelGame.IncrementQuarter" });
+                    new { Command = "App.PanelGame.IncrementQuarter" },
+                    new { Command = "App.PanelGame.IncrementTimeoutAway" });
                 Assert.Equal("FootballState", (string)state["Command"]);
                 Assert.Equal(7, (int)state["ScoreHome"]);
                 Assert.Equal(3, (int)state["Down"]);
                 Assert.Equal(8, (int)state["YardsToGo"]);
                 Assert.Equal((int)FBPossession.Home, (int)state["Possession"]);
                 Assert.Equal(2, (int)state["Quarter"]);
+                Assert.Equal(3, (int)state["TimeoutsAway"]);
                 Assert.Equal(900, (int)state["Clock"]["Seconds"]);
             }
             finally

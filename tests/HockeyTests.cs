@@ -25,7 +25,7 @@ namespace LiveScoreServer.Tests
                     new { Command = "hockeyIncreaseHomeScore" },
                     new { Command = "hockeyIncreaseShotsAway" },
                     new { Command = "hockeyTime", time = 300 },
-                    new { Command = "hockeyAddPenalty", side = 1, cardId = 7, playerName = "Lind", playerNumber = 2 });
+                    new { Command = "hockeyAddPenalty", side = 1, cardId = 7, playerName = "Lind", playerNumber = 17, penalty = (int)HockeyPenalty.Major });
                 Assert.Equal("SyncClub", (string)state["Command"]);
                 Assert.Equal(home + 1, (int)state["ScoreHome"]);
                 Assert.Equal(shots + 1, (int)state["ShotsAway"]);

@@ -57,17 +57,17 @@ namespace LiveScoreServer.Tests
                 if (p.PropertyType == typeof(bool))
                     p.SetValue(null, !(bool)p.GetValue(null));
                 if (p.PropertyType == typeof(string))
-                    p.SetValue(null, p.Name);
+                    p.SetValue(null, p.Name + "?a=1&b=<2>");
             }
             S.ControlMode = RemoteControlMode.ReadOnly;
             S.SelectedScoreboard = 3;
             S.ColorBackground = Color.FromArgb(16, 32, 48);
-            S.AppConnectTemplates = new List<AppConnectTemplate> { new AppConnectTemplate { Event = AppConnectEvent.GameEnded, Sport = SportType.Rugby, Text = "Final" } };
+            S.AppConnectTemplates = new List<AppConnectTemplate> { new AppConnectTemplate { Event = AppConnectEvent.GameEnded, Sport = SportType.Rugby, Text = "Final & <out>" } };
             S.UserLayouts = new[] { SportType.American_Football, SportType.Basketball, SportType.Gaelic_Sports }
                 .Select(s => new ScoreboardLayout { Name = s + "!", Filename = s + ".xaml", Sport = s }).ToList();
             S.Daktronics = new DaktronicsSettings { Enabled = true };
             S.NDI = new NDISettings { Enabled = true };
-            S.StatCrew = new StatCrewSettings { Enabled = true, InputType = 1, Filename = "a.xml", FileURL = "http://s/a.xml", ImportInterval = 30 };
+            S.StatCrew = new StatCrewSettings { Enabled = true, InputType = 1, Filename = "a.xml", FileURL = "http://s/a.xml?x=1&y=2", ImportInterval = 30 };
             Dictionary<string, string> saved = Snapshot();
             Assert.True(S.SaveSettings());
 

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Security;
 using System.Text;
 using System.Windows.Media;
 using System.Xml;
@@ -337,13 +338,13 @@ namespace LiveScoreServer.Data.Controllers {
             try {
                 log.Debug("Saving settings...");
                 StringBuilder content = new StringBuilder();
-                // Values are inserted without XML escaping. A path, token or template text
-                // containing characters such as "<" or "&" is written verbatim into the document.
+                // Text values are XML-escaped, so a path, token or template text containing
+                // characters such as "<" or "&" reads back as it was written.
                 content.AppendFormat("<Livescore>");
                 //Google Analytics
                 content.AppendFormat("<GoogleAnalytics>{0}</GoogleAnalytics>", Convert.ToInt32(googleAnalytics));
                 //Server
-                content.AppendFormat(
+                content.Append(
                     $"<Server>" +
                     $"{GetProfileXML()}" +
                     $"</Server>");
@@ -360,42 +361,42 @@ namespace LiveScoreServer.Data.Controllers {
                 //Image Output
                 content.AppendFormat($"<ImageOutput>");
                 content.AppendFormat($"<Enabled>{Convert.ToInt32(imageOutputEnabled)}</Enabled>");
-                content.AppendFormat("<Path>{0}</Path>", imageOutputPath);
-                content.AppendFormat("<Filename>{0}</Filename>", imageOutputFilename);
+                content.AppendFormat("<Path>{0}</Path>", SecurityElement.Escape(imageOutputPath));
+                content.AppendFormat("<Filename>{0}</Filename>", SecurityElement.Escape(imageOutputFilename));
                 content.AppendFormat($"</ImageOutput>");
                 //XML Output
                 content.AppendFormat($"<XMLOutput>");
                 content.AppendFormat($"<Enabled>{Convert.ToInt32(xmlOutputEnabled)}</Enabled>");
-                content.AppendFormat("<Path>{0}</Path>", xmlOutputPath);
-                content.AppendFormat("<Filename>{0}</Filename>", xmlOutputFile);
-                content.AppendFormat("<Prefix>{0}</Prefix>", xmlOutputPrefix);
+                content.AppendFormat("<Path>{0}</Path>", SecurityElement.Escape(xmlOutputPath));
+                content.AppendFormat("<Filename>{0}</Filename>", SecurityElement.Escape(xmlOutputFile));
+                content.AppendFormat("<Prefix>{0}</Prefix>", SecurityElement.Escape(xmlOutputPrefix));
                 content.AppendFormat($"</XMLOutput>");
                 //Text Output
                 content.AppendFormat($"<TextOutput>");
                 content.AppendFormat($"<Enabled>{Convert.ToInt32(textOutputEnabled)}</Enabled>");
-                content.AppendFormat("<Path>{0}</Path>", textOutputPath);
-                content.AppendFormat("<Filename>{0}</Filename>", textOutputFile);
-                content.AppendFormat("<Prefix>{0}</Prefix>", textOutputPrefix);
+                content.AppendFormat("<Path>{0}</Path>", SecurityElement.Escape(textOutputPath));
+                content.AppendFormat("<Filename>{0}</Filename>", SecurityElement.Escape(textOutputFile));
+                content.AppendFormat("<Prefix>{0}</Prefix>", SecurityElement.Escape(textOutputPrefix));
                 content.AppendFormat($"</TextOutput>");
                 //Twitter
                 content.AppendFormat($"<Twitter>");
                 content.AppendFormat($"<Enabled>{Convert.ToInt32(twitterEnabled)}</Enabled>");
-                content.AppendFormat("<Account>{0}</Account>", twitterAccount);
-                content.AppendFormat("<AccessToken>{0}</AccessToken>", twitterAccessToken);
-                content.AppendFormat("<AccessTokenSecret>{0}</AccessTokenSecret>", twitterAccessTokenSecret);
+                content.AppendFormat("<Account>{0}</Account>", SecurityElement.Escape(twitterAccount));
+                content.AppendFormat("<AccessToken>{0}</AccessToken>", SecurityElement.Escape(twitterAccessToken));
+                content.AppendFormat("<AccessTokenSecret>{0}</AccessTokenSecret>", SecurityElement.Escape(twitterAccessTokenSecret));
                 content.AppendFormat($"</Twitter>");
                 //Facebook
                 content.AppendFormat($"<Facebook>");
                 content.AppendFormat($"<Enabled>{Convert.ToInt32(facebookEnabled)}</Enabled>");
-                content.AppendFormat("<AccessToken>{0}</AccessToken>", facebookAccessToken);
-                content.AppendFormat("<Name>{0}</Name>", facebookName);
+                content.AppendFormat("<AccessToken>{0}</AccessToken>", SecurityElement.Escape(facebookAccessToken));
+                content.AppendFormat("<Name>{0}</Name>", SecurityElement.Escape(facebookName));
                 content.AppendFormat($"<PostToPage>{Convert.ToInt32(facebookPostToPage)}</PostToPage>");
-                content.AppendFormat("<PageID>{0}</PageID>", facebookPageID);
+                content.AppendFormat("<PageID>{0}</PageID>", SecurityElement.Escape(facebookPageID));
                 content.AppendFormat($"</Facebook>");
                 //Webhook
                 content.AppendFormat($"<Webhook>");
                 content.AppendFormat($"<Enabled>{Convert.ToInt32(webhookEnabled)}</Enabled>");
-                content.AppendFormat("<URL>{0}</URL>", webhookURL);
+                content.AppendFormat("<URL>{0}</URL>", SecurityElement.Escape(webhookURL));
                 content.AppendFormat($"<IsPost>{Convert.ToInt32(webhookIsPost)}</IsPost>");
                 content.AppendFormat($"</Webhook>");
                 //App Connect
@@ -407,7 +408,7 @@ namespace LiveScoreServer.Data.Controllers {
                     content.AppendFormat($"<Template>");
                     content.AppendFormat($"<Event>{ (int)temp.Event}</Event>");
                     content.AppendFormat($"<Sport>{(int)temp.Sport}</Sport>");
-                    content.AppendFormat("<Text>{0}</Text>", temp.Text);
+                    content.AppendFormat("<Text>{0}</Text>", SecurityElement.Escape(temp.Text));
                     content.AppendFormat($"</Template>");
                 }
                 content.AppendFormat($"</AppConnect>");
@@ -448,18 +449,18 @@ namespace LiveScoreServer.Data.Controllers {
                             break;
                     }
                     content.AppendFormat($"<Scoreboard>");
-                    content.AppendFormat("<Name>{0}</Name>", tab.Name);
+                    content.AppendFormat("<Name>{0}</Name>", SecurityElement.Escape(tab.Name));
                     content.AppendFormat($"<Sport>{sportID}</Sport>");
-                    content.AppendFormat("<Filename>{0}</Filename>", tab.Filename);
+                    content.AppendFormat("<Filename>{0}</Filename>", SecurityElement.Escape(tab.Filename));
                     content.AppendFormat($"</Scoreboard>");
                 }
                 content.AppendFormat($"</Scoreboards>");
                 content.AppendFormat($"<Scoreboard><Selected>{selectedScoreboard}</Selected></Scoreboard>");
-                content.AppendFormat("<ImageSelector><Path>{0}</Path><ImageHome>{1}</ImageHome><ImageAway>{2}</ImageAway></ImageSelector>", imagePath1, imagePathHome, imagePathAway);
+                content.AppendFormat("<ImageSelector><Path>{0}</Path><ImageHome>{1}</ImageHome><ImageAway>{2}</ImageAway></ImageSelector>", SecurityElement.Escape(imagePath1), SecurityElement.Escape(imagePathHome), SecurityElement.Escape(imagePathAway));
                 // Each integration serialises its own inner XML, and this method only wraps it in
                 // the element that LoadSettings looks up.
                 content.AppendFormat($"<Daktronics>" + Daktronics.GetXML() +"</Daktronics>");
-                content.AppendFormat($"<StatCrew>" + StatCrew.GetXML() +"</StatCrew>");
+                content.Append($"<StatCrew>" + StatCrew.GetXML() +"</StatCrew>");
                 content.AppendFormat($"<NDI>" + NDI.GetXML() +"</NDI>");
                 content.AppendFormat($"</Livescore>");
 
@@ -629,8 +630,8 @@ namespace LiveScoreServer.Data.Controllers {
         /// </summary>
         public static string GetProfileXML() {
             StringBuilder content = new StringBuilder();
-            content.AppendFormat("<Port>{0}</Port>", serverPort);
-            content.AppendFormat("<Password>{0}</Password>", serverPassword);
+            content.AppendFormat("<Port>{0}</Port>", SecurityElement.Escape(serverPort));
+            content.AppendFormat("<Password>{0}</Password>", SecurityElement.Escape(serverPassword));
             content.AppendFormat($"<RemoteControl>" +
                 $"<Mode>{controlMode.ToString()}</Mode>" +
                 $"</RemoteControl>");

@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 using System.Xml;
 using LiveScoreServer.Data.Controllers;
 
@@ -20,8 +21,8 @@ namespace LiveScoreServer.Data.Settings
         {
             return "<Enabled>" + Convert.ToInt32(Enabled) + "</Enabled>" +
                 "<InputType>" + InputType + "</InputType>" +
-                "<FILE><Filename>" + Filename + "</Filename>" +
-                "<URL><URL>" + FileURL + "</URL><Interval>" + ImportInterval + "</Interval></URL></FILE>";
+                "<FILE><Filename>" + SecurityElement.Escape(Filename) + "</Filename>" +
+                "<URL><URL>" + SecurityElement.Escape(FileURL) + "</URL><Interval>" + ImportInterval + "</Interval></URL></FILE>";
         }
 
         public void LoadXML(XmlNode node)

@@ -41,8 +41,8 @@ namespace LiveScoreServer.Sports.Basketball.API
                     BasketballCache.Instance.StartGame();
                     break;
                 case APICommandStrings.StartTimer:
-                    LoggingController.AddLog(null, "API: Stop game");
-                    BasketballCache.Instance.StopGame();
+                    LoggingController.AddLog(null, "API: Start timer");
+                    BasketballCache.Instance.StartTime();
                     break;
                 case APICommandStrings.ToggleTimer:
                     LoggingController.AddLog(null, "API: Toggle timer");

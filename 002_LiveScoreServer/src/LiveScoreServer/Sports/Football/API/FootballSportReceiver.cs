@@ -116,8 +116,8 @@ namespace LiveScoreServer.Sports.Football.API
                     LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.SetDownsGoal(gameDown2);
                     break;
                 case "App.PanelGame.IncrementTimeoutAway":
-                    Data.LoggingController.AddLog(null, "Receive from clients: timeoutAwayDown");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.TimeoutAwayDown();
+                    Data.LoggingController.AddLog(null, "Receive from clients: timeoutAwayUp");
+                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.TimeoutAwayUp();
                     break;
                 case "App.PanelGame.IncrementQuarter":
                     Data.LoggingController.AddLog(null, "Receive from clients: increaseQuarter");

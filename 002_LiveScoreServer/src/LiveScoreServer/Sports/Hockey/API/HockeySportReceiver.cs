@@ -114,7 +114,7 @@ namespace LiveScoreServer.Sports.Hockey.API
                     // Casting an int to an enum in C# does no range check, so any number the
                     // client sends passes through unchanged.
                     Data.   HockeySide parsedSide = (Data.   HockeySide)side;
-                    Data.HockeyPenalty penalty = (Data.HockeyPenalty)playerNumber;
+                    Data.HockeyPenalty penalty = (Data.HockeyPenalty)JSONController.GetInt32(command, "penalty");
 
                     LoggingController.AddLog(null, "Setting penalty for" + playerName);
                     // The penalty is stamped with the game clock as it stands when the command
