@@ -66,7 +66,7 @@ namespace LiveScoreServer.Data.Interfaces
 
         /// <summary>
         /// Stores the colours in the setup even when no grid is loaded yet, so LoadControls keeps
-        /// them instead of the layout's original colours. Any exception is swallowed.
+        /// them instead of the layout's original colours. Any exception is logged.
         /// </summary>
         public void SetScoreboardColors(Scoreboards.Models.ScoreboardColorStruct colors)
         {
@@ -86,9 +86,9 @@ namespace LiveScoreServer.Data.Interfaces
                     SetHomeColor(colors.HomeColor);
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                
+                log.Error("SetScoreboardColors", e);
             }
         }
 
@@ -98,8 +98,9 @@ namespace LiveScoreServer.Data.Interfaces
         /// </summary>
         protected bool LoadControls(ScoreboardLayout file, DependencyObject rootElement)
         {
-            // This subscribes on every call, so loading a second layout into the same control adds
-            // another handler.
+            // The handler is taken off before it is added, so loading a second layout into the same
+            // control does not add another one.
+            ScoreboardTranslationController.OnScoreboardTranslationChanged -= ScoreboardTranslationController_OnScoreboardTranslationChanged;
             ScoreboardTranslationController.OnScoreboardTranslationChanged += ScoreboardTranslationController_OnScoreboardTranslationChanged;
 
             _rootElement = rootElement as FrameworkElement;
@@ -225,7 +226,7 @@ namespace LiveScoreServer.Data.Interfaces
         protected void SetFullScreen()
         {
             _gridMain.MinWidth = 100;
-            _gridMain.MaxWidth = _gridMain.MinWidth;
+            _gridMain.MaxWidth = double.PositiveInfinity;
             _gridMain.MinHeight = 100;
         }
 
@@ -275,7 +276,7 @@ namespace LiveScoreServer.Data.Interfaces
             catch (Exception e)
             {
                 log.Error("RefreshBaseScoreboard", e);
-                System.Windows.MessageBoxResult result = System.Windows.MessageBox.Show("Ett oväntat fel inträffade! Meddelande:\n", e.Message);
+                System.Windows.MessageBoxResult result = System.Windows.MessageBox.Show("Ett oväntat fel inträffade! Meddelande:\n" + e.Message);
             }
         }
 

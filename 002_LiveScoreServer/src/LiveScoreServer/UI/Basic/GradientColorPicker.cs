@@ -75,10 +75,10 @@ namespace LiveScoreServer.UI.Basic
                         this.panelControlEnd.BackColor = ColorController.ConvertToColor(value.GradientStops[1].Color);
                     }
 
-                    // In solid mode the preview is painted from the start and end panels, which
-                    // were just set to black, not from the single colour.
-                    this.PreiewPanelControl.Appearance.BackColor = this.panelControlStart.BackColor;
-                    this.PreiewPanelControl.Appearance.BackColor2 = this.panelControlEnd.BackColor;
+                    // The preview is painted from the brush's two stops, so in solid mode it shows
+                    // the single colour.
+                    this.PreiewPanelControl.Appearance.BackColor = ColorController.ConvertToColor(value.GradientStops[0].Color);
+                    this.PreiewPanelControl.Appearance.BackColor2 = ColorController.ConvertToColor(value.GradientStops[1].Color);
                 }
                 catch (Exception ex)
                 {
@@ -110,6 +110,8 @@ namespace LiveScoreServer.UI.Basic
                 this._colTypeSolid.Checked = true;
                 this._colTypeGradien.Checked = false;
                 this.panelControlSingle.BackColor = this.cpfs.SelectedColor;
+                this.PreiewPanelControl.Appearance.BackColor = this.cpfs.SelectedColor;
+                this.PreiewPanelControl.Appearance.BackColor2 = this.cpfs.SelectedColor;
             }
         }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Security;
 using System.Text;
 using log4net;
 using LiveScoreServer.Data;
@@ -17,7 +18,7 @@ namespace MineRia.LiveScore.Data
 
         public string KeyID
         {
-            get { return Layout.KeyID; }
+            get { return Layout?.KeyID; }
         }
 
         public SportType Sport
@@ -111,7 +112,7 @@ namespace MineRia.LiveScore.Data
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("<layout>");
-            builder.Append("<layoutid>" + Layout.KeyID + "</layoutid>");
+            builder.Append("<layoutid>" + Layout?.KeyID + "</layoutid>");
             builder.Append("<x>" + X + "</x>");
             builder.Append("<y>" + Y + "</y>");
             builder.Append("<zoom>" + Zoom + "</zoom>");
@@ -129,7 +130,7 @@ namespace MineRia.LiveScore.Data
             }
             builder.Append("</visibles>");
             builder.Append("<images>");
-            builder.Append("<img1>" + Image1 + "</img1>");
+            builder.Append("<img1>" + SecurityElement.Escape(Image1) + "</img1>");
             builder.Append("</images>");
             builder.Append("</layout>");
             return builder.ToString();
