@@ -112,7 +112,7 @@ namespace MineRia.LiveScore.Data
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("<layout>");
-            builder.Append("<layoutid>" + Layout?.KeyID + "</layoutid>");
+            builder.Append("<layoutid>" + KeyID + "</layoutid>");
             builder.Append("<x>" + X + "</x>");
             builder.Append("<y>" + Y + "</y>");
             builder.Append("<zoom>" + Zoom + "</zoom>");
