@@ -54,7 +54,7 @@ namespace LiveScoreServer.Tests
             using (var picker = new GradientColorPicker())
             {
                 var solid = Field<CheckEdit>(picker, "_colTypeSolid");
-                var gradient = Field<CheckEdit>(picker, "_colTypeGradien");
+                var gradient = Field<CheckEdit>(picker, "_colTypeGradient");
 
                 solid.Checked = true;
                 Assert.False(gradient.Checked);
@@ -75,12 +75,12 @@ namespace LiveScoreServer.Tests
                 Color startBefore = start.BackColor;
                 Color before = single.BackColor;
 
-                Color picked = PickRed(picker, "panelControlStart", "cpf1", 200, true);
+                Color picked = PickRed(picker, "panelControlStart", "cpfStart", 200, true);
                 Assert.Equal(Color.FromArgb(200, startBefore.G, startBefore.B).ToArgb(), picked.ToArgb());
                 Assert.Equal(picked, start.BackColor);
-                Assert.True(Field<CheckEdit>(picker, "_colTypeGradien").Checked);
+                Assert.True(Field<CheckEdit>(picker, "_colTypeGradient").Checked);
 
-                picked = PickRed(picker, "panelControlSingle", "cpfs", 10, false);
+                picked = PickRed(picker, "panelControlSingle", "cpfSingle", 10, false);
                 Assert.Equal(10, picked.R);
                 Assert.Equal(before, single.BackColor);
                 Assert.False(Field<CheckEdit>(picker, "_colTypeSolid").Checked);
@@ -92,9 +92,9 @@ namespace LiveScoreServer.Tests
         {
             using (var picker = new GradientColorPicker())
             {
-                var preview = Field<PanelControl>(picker, "PreiewPanelControl");
-                var startDialog = Field<ColorPickerForm>(picker, "cpf1");
-                var endDialog = Field<ColorPickerForm>(picker, "cpf2");
+                var preview = Field<PanelControl>(picker, "PreviewPanelControl");
+                var startDialog = Field<ColorPickerForm>(picker, "cpfStart");
+                var endDialog = Field<ColorPickerForm>(picker, "cpfEnd");
                 startDialog.SelectedColor = Color.Red;
                 endDialog.SelectedColor = Color.Blue;
                 var move = new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0);

@@ -16,23 +16,23 @@ namespace LiveScoreServer.UI.Basic
         private void InitializeComponent()
         {
             this._ok = new DevExpress.XtraEditors.SimpleButton();
-            this._cancle = new DevExpress.XtraEditors.SimpleButton();
+            this._cancel = new DevExpress.XtraEditors.SimpleButton();
             this.panelControlEnd = new DevExpress.XtraEditors.PanelControl();
             this.panelControlStart = new DevExpress.XtraEditors.PanelControl();
-            this.PreiewPanelControl = new DevExpress.XtraEditors.PanelControl();
+            this.PreviewPanelControl = new DevExpress.XtraEditors.PanelControl();
             this.labelControlSolid = new DevExpress.XtraEditors.LabelControl();
             this.labelControlGradient = new DevExpress.XtraEditors.LabelControl();
             this.panelControlSingle = new DevExpress.XtraEditors.PanelControl();
             this._colTypeSolid = new DevExpress.XtraEditors.CheckEdit();
-            this._colTypeGradien = new DevExpress.XtraEditors.CheckEdit();
+            this._colTypeGradient = new DevExpress.XtraEditors.CheckEdit();
             this.labelControlStart = new DevExpress.XtraEditors.LabelControl();
             this.labelControlEnd = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.panelControlEnd)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelControlStart)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.PreiewPanelControl)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PreviewPanelControl)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelControlSingle)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._colTypeSolid.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this._colTypeGradien.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._colTypeGradient.Properties)).BeginInit();
             this.SuspendLayout();
             // 
             // _ok
@@ -48,18 +48,18 @@ namespace LiveScoreServer.UI.Basic
             this._ok.Text = "OK";
             this._ok.Click += new System.EventHandler(this._ok_Click);
             // 
-            // _cancle
+            // _cancel
             // 
-            this._cancle.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this._cancle.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            this._cancle.Appearance.Options.UseFont = true;
-            this._cancle.Location = new System.Drawing.Point(260, 219);
-            this._cancle.Name = "_cancle";
-            this._cancle.Size = new System.Drawing.Size(90, 27);
-            this._cancle.TabIndex = 37;
-            this._cancle.TabStop = false;
-            this._cancle.Text = "Cancel";
-            this._cancle.Click += new System.EventHandler(this._cancle_Click);
+            this._cancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this._cancel.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this._cancel.Appearance.Options.UseFont = true;
+            this._cancel.Location = new System.Drawing.Point(260, 219);
+            this._cancel.Name = "_cancel";
+            this._cancel.Size = new System.Drawing.Size(90, 27);
+            this._cancel.TabIndex = 37;
+            this._cancel.TabStop = false;
+            this._cancel.Text = "Cancel";
+            this._cancel.Click += new System.EventHandler(this._cancel_Click);
             // 
             // panelControlEnd
             // 
@@ -89,18 +89,18 @@ namespace LiveScoreServer.UI.Basic
             this.panelControlStart.TabIndex = 37;
             this.panelControlStart.MouseClick += new System.Windows.Forms.MouseEventHandler(this.panelControlStart_MouseClick);
             // 
-            // PreiewPanelControl
+            // PreviewPanelControl
             // 
-            this.PreiewPanelControl.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
-            this.PreiewPanelControl.Appearance.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
-            this.PreiewPanelControl.Appearance.Options.UseBackColor = true;
-            this.PreiewPanelControl.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.PreiewPanelControl.Location = new System.Drawing.Point(12, 142);
-            this.PreiewPanelControl.LookAndFeel.Style = DevExpress.LookAndFeel.LookAndFeelStyle.Flat;
-            this.PreiewPanelControl.LookAndFeel.UseDefaultLookAndFeel = false;
-            this.PreiewPanelControl.Name = "PreiewPanelControl";
-            this.PreiewPanelControl.Size = new System.Drawing.Size(334, 25);
-            this.PreiewPanelControl.TabIndex = 36;
+            this.PreviewPanelControl.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
+            this.PreviewPanelControl.Appearance.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
+            this.PreviewPanelControl.Appearance.Options.UseBackColor = true;
+            this.PreviewPanelControl.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.PreviewPanelControl.Location = new System.Drawing.Point(12, 142);
+            this.PreviewPanelControl.LookAndFeel.Style = DevExpress.LookAndFeel.LookAndFeelStyle.Flat;
+            this.PreviewPanelControl.LookAndFeel.UseDefaultLookAndFeel = false;
+            this.PreviewPanelControl.Name = "PreviewPanelControl";
+            this.PreviewPanelControl.Size = new System.Drawing.Size(334, 25);
+            this.PreviewPanelControl.TabIndex = 36;
             // 
             // labelControlSolid
             // 
@@ -151,16 +151,16 @@ namespace LiveScoreServer.UI.Basic
             this._colTypeSolid.TabIndex = 57;
             this._colTypeSolid.CheckedChanged += new System.EventHandler(this._colTypeSolid_CheckedChanged);
             // 
-            // _colTypeGradien
+            // _colTypeGradient
             // 
-            this._colTypeGradien.Location = new System.Drawing.Point(12, 117);
-            this._colTypeGradien.Name = "_colTypeGradien";
-            this._colTypeGradien.Properties.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            this._colTypeGradien.Properties.Appearance.Options.UseFont = true;
-            this._colTypeGradien.Properties.Caption = "Use";
-            this._colTypeGradien.Size = new System.Drawing.Size(104, 19);
-            this._colTypeGradien.TabIndex = 58;
-            this._colTypeGradien.CheckedChanged += new System.EventHandler(this._colTypeGradien_CheckedChanged);
+            this._colTypeGradient.Location = new System.Drawing.Point(12, 117);
+            this._colTypeGradient.Name = "_colTypeGradient";
+            this._colTypeGradient.Properties.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this._colTypeGradient.Properties.Appearance.Options.UseFont = true;
+            this._colTypeGradient.Properties.Caption = "Use";
+            this._colTypeGradient.Size = new System.Drawing.Size(104, 19);
+            this._colTypeGradient.TabIndex = 58;
+            this._colTypeGradient.CheckedChanged += new System.EventHandler(this._colTypeGradient_CheckedChanged);
             // 
             // labelControlStart
             // 
@@ -187,14 +187,14 @@ namespace LiveScoreServer.UI.Basic
             this.ClientSize = new System.Drawing.Size(362, 258);
             this.Controls.Add(this.labelControlEnd);
             this.Controls.Add(this.labelControlStart);
-            this.Controls.Add(this._colTypeGradien);
+            this.Controls.Add(this._colTypeGradient);
             this.Controls.Add(this._colTypeSolid);
             this.Controls.Add(this.panelControlSingle);
             this.Controls.Add(this.labelControlGradient);
             this.Controls.Add(this.labelControlSolid);
-            this.Controls.Add(this.PreiewPanelControl);
+            this.Controls.Add(this.PreviewPanelControl);
             this.Controls.Add(this.panelControlStart);
-            this.Controls.Add(this._cancle);
+            this.Controls.Add(this._cancel);
             this.Controls.Add(this.panelControlEnd);
             this.Controls.Add(this._ok);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -203,24 +203,24 @@ namespace LiveScoreServer.UI.Basic
             this.Text = "Gradient Color Picker";
             ((System.ComponentModel.ISupportInitialize)(this.panelControlEnd)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelControlStart)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.PreiewPanelControl)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PreviewPanelControl)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelControlSingle)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this._colTypeSolid.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this._colTypeGradien.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._colTypeGradient.Properties)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
         private DevExpress.XtraEditors.SimpleButton _ok;
-        private DevExpress.XtraEditors.SimpleButton _cancle;
+        private DevExpress.XtraEditors.SimpleButton _cancel;
         private DevExpress.XtraEditors.PanelControl panelControlEnd;
         private DevExpress.XtraEditors.PanelControl panelControlStart;
-        private DevExpress.XtraEditors.PanelControl PreiewPanelControl;
+        private DevExpress.XtraEditors.PanelControl PreviewPanelControl;
         private DevExpress.XtraEditors.LabelControl labelControlSolid;
         private DevExpress.XtraEditors.LabelControl labelControlGradient;
         private DevExpress.XtraEditors.PanelControl panelControlSingle;
         private DevExpress.XtraEditors.CheckEdit _colTypeSolid;
-        private DevExpress.XtraEditors.CheckEdit _colTypeGradien;
+        private DevExpress.XtraEditors.CheckEdit _colTypeGradient;
         private DevExpress.XtraEditors.LabelControl labelControlStart;
         private DevExpress.XtraEditors.LabelControl labelControlEnd;
     }

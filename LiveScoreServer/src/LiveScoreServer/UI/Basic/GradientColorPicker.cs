@@ -13,9 +13,9 @@ namespace LiveScoreServer.UI.Basic
 {
     public partial class GradientColorPicker : DevExpress.XtraEditors.XtraForm
     {
-        ColorPickerForm cpf1 = null;
-        ColorPickerForm cpf2 = null;
-        ColorPickerForm cpfs = null;
+        ColorPickerForm cpfStart = null;
+        ColorPickerForm cpfEnd = null;
+        ColorPickerForm cpfSingle = null;
 
         public GradientColorPicker()
         {
@@ -23,11 +23,11 @@ namespace LiveScoreServer.UI.Basic
 
             // Only the start and end pickers get a change handler, so the preview follows them
             // live while they are open; the single-colour picker gives no live preview.
-            this.cpf1 = new ColorPickerForm(this);
-            this.cpf1.OnColorChanged += new ColorPickerColorChanged(cpf1_OnColorChanged);
-            this.cpf2 = new ColorPickerForm(this);
-            this.cpf2.OnColorChanged += new ColorPickerColorChanged(cpf2_OnColorChanged);
-            this.cpfs = new ColorPickerForm(this);
+            this.cpfStart = new ColorPickerForm(this);
+            this.cpfStart.OnColorChanged += new ColorPickerColorChanged(cpfStart_OnColorChanged);
+            this.cpfEnd = new ColorPickerForm(this);
+            this.cpfEnd.OnColorChanged += new ColorPickerColorChanged(cpfEnd_OnColorChanged);
+            this.cpfSingle = new ColorPickerForm(this);
         }
 
         private static readonly ILog _log =
@@ -56,7 +56,7 @@ namespace LiveScoreServer.UI.Basic
                     // logged, leaving the dialog in whatever state it had reached.
                     this._colTypeSolid.Checked =
                         value.GradientStops[0].Color == value.GradientStops[1].Color;
-                    this._colTypeGradien.Checked =
+                    this._colTypeGradient.Checked =
                         value.GradientStops[0].Color != value.GradientStops[1].Color;
                     
                     // The panels of the mode not in use are reset to black, so the getter cannot
@@ -77,8 +77,8 @@ namespace LiveScoreServer.UI.Basic
 
                     // The preview is painted from the brush's two stops, so in solid mode it shows
                     // the single colour.
-                    this.PreiewPanelControl.Appearance.BackColor = ColorController.ConvertToColor(value.GradientStops[0].Color);
-                    this.PreiewPanelControl.Appearance.BackColor2 = ColorController.ConvertToColor(value.GradientStops[1].Color);
+                    this.PreviewPanelControl.Appearance.BackColor = ColorController.ConvertToColor(value.GradientStops[0].Color);
+                    this.PreviewPanelControl.Appearance.BackColor2 = ColorController.ConvertToColor(value.GradientStops[1].Color);
                 }
                 catch (Exception ex)
                 {
@@ -95,7 +95,7 @@ namespace LiveScoreServer.UI.Basic
             this.Dispose();
         }
 
-        private void _cancle_Click(object sender, EventArgs e)
+        private void _cancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             this.Dispose();
@@ -103,51 +103,51 @@ namespace LiveScoreServer.UI.Basic
 
         private void panelControlSingle_MouseClick(object sender, MouseEventArgs e)
         {
-            this.cpfs.SelectedColor = this.panelControlSingle.BackColor;
+            this.cpfSingle.SelectedColor = this.panelControlSingle.BackColor;
 
-            if (this.cpfs.ShowDialog() == DialogResult.OK)
+            if (this.cpfSingle.ShowDialog() == DialogResult.OK)
             {
                 this._colTypeSolid.Checked = true;
-                this._colTypeGradien.Checked = false;
-                this.panelControlSingle.BackColor = this.cpfs.SelectedColor;
-                this.PreiewPanelControl.Appearance.BackColor = this.cpfs.SelectedColor;
-                this.PreiewPanelControl.Appearance.BackColor2 = this.cpfs.SelectedColor;
+                this._colTypeGradient.Checked = false;
+                this.panelControlSingle.BackColor = this.cpfSingle.SelectedColor;
+                this.PreviewPanelControl.Appearance.BackColor = this.cpfSingle.SelectedColor;
+                this.PreviewPanelControl.Appearance.BackColor2 = this.cpfSingle.SelectedColor;
             }
         }
 
         private void panelControlStart_MouseClick(object sender, MouseEventArgs e)
         {
-            this.cpf1.SelectedColor = this.panelControlStart.BackColor;
+            this.cpfStart.SelectedColor = this.panelControlStart.BackColor;
 
-            if (this.cpf1.ShowDialog() == DialogResult.OK)
+            if (this.cpfStart.ShowDialog() == DialogResult.OK)
             {
                 this._colTypeSolid.Checked = false;
-                this._colTypeGradien.Checked = true;
-                this.panelControlStart.BackColor = this.cpf1.SelectedColor;
+                this._colTypeGradient.Checked = true;
+                this.panelControlStart.BackColor = this.cpfStart.SelectedColor;
             }
         }
 
         private void panelControlEnd_MouseClick(object sender, MouseEventArgs e)
         {
-            this.cpf2.SelectedColor = this.panelControlEnd.BackColor;
+            this.cpfEnd.SelectedColor = this.panelControlEnd.BackColor;
 
-            if (this.cpf2.ShowDialog() == DialogResult.OK)
+            if (this.cpfEnd.ShowDialog() == DialogResult.OK)
             {
                 this._colTypeSolid.Checked = false;
-                this._colTypeGradien.Checked = true;
-                this.panelControlEnd.BackColor = this.cpf2.SelectedColor;
+                this._colTypeGradient.Checked = true;
+                this.panelControlEnd.BackColor = this.cpfEnd.SelectedColor;
             }
         }
 
-        private void cpf1_OnColorChanged(object sender, EventArgs e)
+        private void cpfStart_OnColorChanged(object sender, EventArgs e)
         {
             // The live preview is not rolled back if the colour dialog is cancelled.
-            this.PreiewPanelControl.Appearance.BackColor = this.cpf1.SelectedColor;
+            this.PreviewPanelControl.Appearance.BackColor = this.cpfStart.SelectedColor;
         }
 
-        private void cpf2_OnColorChanged(object sender, EventArgs e)
+        private void cpfEnd_OnColorChanged(object sender, EventArgs e)
         {
-            this.PreiewPanelControl.Appearance.BackColor2 = this.cpf2.SelectedColor;
+            this.PreviewPanelControl.Appearance.BackColor2 = this.cpfEnd.SelectedColor;
         }
 
         private void _colTypeSolid_CheckedChanged(object sender, EventArgs e)
@@ -155,12 +155,12 @@ namespace LiveScoreServer.UI.Basic
             // Each checkbox handler sets the other to the opposite value, so exactly one stays
             // checked. Setting a box to its current value raises no further change, which stops
             // the two handlers from recursing.
-            this._colTypeGradien.Checked = !this._colTypeSolid.Checked;
+            this._colTypeGradient.Checked = !this._colTypeSolid.Checked;
         }
 
-        private void _colTypeGradien_CheckedChanged(object sender, EventArgs e)
+        private void _colTypeGradient_CheckedChanged(object sender, EventArgs e)
         {
-            this._colTypeSolid.Checked = !this._colTypeGradien.Checked;
+            this._colTypeSolid.Checked = !this._colTypeGradient.Checked;
         }
     }
 }
