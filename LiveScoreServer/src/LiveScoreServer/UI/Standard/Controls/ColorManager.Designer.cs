@@ -32,18 +32,18 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl12 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl13 = new DevExpress.XtraEditors.LabelControl();
-            this.btnOK = new DevExpress.XtraEditors.SimpleButton();
-            this.btnCancel = new DevExpress.XtraEditors.SimpleButton();
+            this.btnClose = new DevExpress.XtraEditors.SimpleButton();
+            this.btnApply = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl14 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl15 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl16 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl17 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl18 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl19 = new DevExpress.XtraEditors.LabelControl();
-            this.checkEdit1 = new DevExpress.XtraEditors.CheckEdit();
+            this.checkEditLivePreview = new DevExpress.XtraEditors.CheckEdit();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.RedDressAwayColorPicker = new System.Windows.Forms.Integration.ElementHost();
-            this.RedDressHomeColorPicker = new System.Windows.Forms.Integration.ElementHost();
+            this.AwayColorPicker = new System.Windows.Forms.Integration.ElementHost();
+            this.HomeColorPicker = new System.Windows.Forms.Integration.ElementHost();
             this.PrimaryColorPicker = new System.Windows.Forms.Integration.ElementHost();
             this.SecondaryColorPicker = new System.Windows.Forms.Integration.ElementHost();
             this.TextColorPicker = new System.Windows.Forms.Integration.ElementHost();
@@ -52,7 +52,7 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.ResetBtn = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
-            ((System.ComponentModel.ISupportInitialize)(this.checkEdit1.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkEditLivePreview.Properties)).BeginInit();
             this.SuspendLayout();
             // 
             // labelControl3
@@ -88,31 +88,31 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.labelControl13.TabIndex = 67;
             this.labelControl13.Text = "Text";
             // 
-            // btnOK
+            // btnClose
             // 
-            this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            this.btnOK.Appearance.Options.UseFont = true;
-            this.btnOK.Location = new System.Drawing.Point(432, 397);
-            this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(90, 27);
-            this.btnOK.TabIndex = 64;
-            this.btnOK.TabStop = false;
-            this.btnOK.Text = "&Close";
-            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnClose.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.btnClose.Appearance.Options.UseFont = true;
+            this.btnClose.Location = new System.Drawing.Point(432, 397);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(90, 27);
+            this.btnClose.TabIndex = 64;
+            this.btnClose.TabStop = false;
+            this.btnClose.Text = "&Close";
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
-            // btnCancel
+            // btnApply
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCancel.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            this.btnCancel.Appearance.Options.UseFont = true;
-            this.btnCancel.Location = new System.Drawing.Point(528, 397);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(90, 27);
-            this.btnCancel.TabIndex = 61;
-            this.btnCancel.TabStop = false;
-            this.btnCancel.Text = "&Apply";
-            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            this.btnApply.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnApply.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.btnApply.Appearance.Options.UseFont = true;
+            this.btnApply.Location = new System.Drawing.Point(528, 397);
+            this.btnApply.Name = "btnApply";
+            this.btnApply.Size = new System.Drawing.Size(90, 27);
+            this.btnApply.TabIndex = 61;
+            this.btnApply.TabStop = false;
+            this.btnApply.Text = "&Apply";
+            this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
             // 
             // labelControl14
             // 
@@ -168,14 +168,14 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.labelControl19.TabIndex = 82;
             this.labelControl19.Text = "Text Color";
             // 
-            // checkEdit1
+            // checkEditLivePreview
             // 
-            this.checkEdit1.Location = new System.Drawing.Point(104, 115);
-            this.checkEdit1.Name = "checkEdit1";
-            this.checkEdit1.Properties.Caption = "";
-            this.checkEdit1.Size = new System.Drawing.Size(25, 19);
-            this.checkEdit1.TabIndex = 83;
-            this.checkEdit1.CheckedChanged += new System.EventHandler(this.checkEdit1_CheckedChanged);
+            this.checkEditLivePreview.Location = new System.Drawing.Point(104, 115);
+            this.checkEditLivePreview.Name = "checkEditLivePreview";
+            this.checkEditLivePreview.Properties.Caption = "";
+            this.checkEditLivePreview.Size = new System.Drawing.Size(25, 19);
+            this.checkEditLivePreview.TabIndex = 83;
+            this.checkEditLivePreview.CheckedChanged += new System.EventHandler(this.checkEditLivePreview_CheckedChanged);
             // 
             // labelControl1
             // 
@@ -186,22 +186,22 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.labelControl1.TabIndex = 84;
             this.labelControl1.Text = "Live Preview";
             // 
-            // RedDressAwayColorPicker
+            // AwayColorPicker
             // 
-            this.RedDressAwayColorPicker.Location = new System.Drawing.Point(139, 174);
-            this.RedDressAwayColorPicker.Name = "RedDressAwayColorPicker";
-            this.RedDressAwayColorPicker.Size = new System.Drawing.Size(221, 91);
-            this.RedDressAwayColorPicker.TabIndex = 86;
-            this.RedDressAwayColorPicker.Child = null;
+            this.AwayColorPicker.Location = new System.Drawing.Point(139, 174);
+            this.AwayColorPicker.Name = "AwayColorPicker";
+            this.AwayColorPicker.Size = new System.Drawing.Size(221, 91);
+            this.AwayColorPicker.TabIndex = 86;
+            this.AwayColorPicker.Child = null;
             // 
-            // RedDressHomeColorPicker
+            // HomeColorPicker
             // 
-            this.RedDressHomeColorPicker.Location = new System.Drawing.Point(139, 208);
-            this.RedDressHomeColorPicker.Name = "RedDressHomeColorPicker";
-            this.RedDressHomeColorPicker.Size = new System.Drawing.Size(221, 102);
-            this.RedDressHomeColorPicker.TabIndex = 87;
-            this.RedDressHomeColorPicker.Text = "RedDressAwayColorPicker";
-            this.RedDressHomeColorPicker.Child = null;
+            this.HomeColorPicker.Location = new System.Drawing.Point(139, 208);
+            this.HomeColorPicker.Name = "HomeColorPicker";
+            this.HomeColorPicker.Size = new System.Drawing.Size(221, 102);
+            this.HomeColorPicker.TabIndex = 87;
+            this.HomeColorPicker.Text = "AwayColorPicker";
+            this.HomeColorPicker.Child = null;
             // 
             // PrimaryColorPicker
             // 
@@ -209,7 +209,7 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.PrimaryColorPicker.Name = "PrimaryColorPicker";
             this.PrimaryColorPicker.Size = new System.Drawing.Size(221, 101);
             this.PrimaryColorPicker.TabIndex = 88;
-            this.PrimaryColorPicker.Text = "RedDressAwayColorPicker";
+            this.PrimaryColorPicker.Text = "AwayColorPicker";
             this.PrimaryColorPicker.Child = null;
             // 
             // SecondaryColorPicker
@@ -218,7 +218,7 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.SecondaryColorPicker.Name = "SecondaryColorPicker";
             this.SecondaryColorPicker.Size = new System.Drawing.Size(221, 97);
             this.SecondaryColorPicker.TabIndex = 89;
-            this.SecondaryColorPicker.Text = "RedDressAwayColorPicker";
+            this.SecondaryColorPicker.Text = "AwayColorPicker";
             this.SecondaryColorPicker.Child = null;
             // 
             // TextColorPicker
@@ -227,7 +227,7 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.TextColorPicker.Name = "TextColorPicker";
             this.TextColorPicker.Size = new System.Drawing.Size(221, 93);
             this.TextColorPicker.TabIndex = 90;
-            this.TextColorPicker.Text = "RedDressAwayColorPicker";
+            this.TextColorPicker.Text = "AwayColorPicker";
             this.TextColorPicker.Child = null;
             // 
             // btnImport
@@ -302,10 +302,10 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.Controls.Add(this.TextColorPicker);
             this.Controls.Add(this.SecondaryColorPicker);
             this.Controls.Add(this.PrimaryColorPicker);
-            this.Controls.Add(this.RedDressHomeColorPicker);
-            this.Controls.Add(this.RedDressAwayColorPicker);
+            this.Controls.Add(this.HomeColorPicker);
+            this.Controls.Add(this.AwayColorPicker);
             this.Controls.Add(this.labelControl1);
-            this.Controls.Add(this.checkEdit1);
+            this.Controls.Add(this.checkEditLivePreview);
             this.Controls.Add(this.labelControl19);
             this.Controls.Add(this.labelControl17);
             this.Controls.Add(this.labelControl18);
@@ -314,21 +314,21 @@ namespace LiveScoreServer.UI.Standard.Controls
             this.Controls.Add(this.labelControl15);
             this.Controls.Add(this.labelControl3);
             this.Controls.Add(this.labelControl12);
-            this.Controls.Add(this.btnOK);
-            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.btnApply);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-            this.Name = "RedDress";
+            this.Name = "ColorManager";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Color Schemes";
-            ((System.ComponentModel.ISupportInitialize)(this.checkEdit1.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkEditLivePreview.Properties)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
         #endregion
 
-        private System.Windows.Forms.Integration.ElementHost RedDressHomeColorPicker;
-        private System.Windows.Forms.Integration.ElementHost RedDressAwayColorPicker;
+        private System.Windows.Forms.Integration.ElementHost HomeColorPicker;
+        private System.Windows.Forms.Integration.ElementHost AwayColorPicker;
         private System.Windows.Forms.Integration.ElementHost PrimaryColorPicker;
         private System.Windows.Forms.Integration.ElementHost SecondaryColorPicker;
         private System.Windows.Forms.Integration.ElementHost TextColorPicker;
@@ -336,15 +336,15 @@ namespace LiveScoreServer.UI.Standard.Controls
         private DevExpress.XtraEditors.LabelControl labelControl3;
         private DevExpress.XtraEditors.LabelControl labelControl12;
         private DevExpress.XtraEditors.LabelControl labelControl13;
-        private DevExpress.XtraEditors.SimpleButton btnOK;
-        private DevExpress.XtraEditors.SimpleButton btnCancel;
+        private DevExpress.XtraEditors.SimpleButton btnClose;
+        private DevExpress.XtraEditors.SimpleButton btnApply;
         private DevExpress.XtraEditors.LabelControl labelControl14;
         private DevExpress.XtraEditors.LabelControl labelControl15;
         private DevExpress.XtraEditors.LabelControl labelControl16;
         private DevExpress.XtraEditors.LabelControl labelControl17;
         private DevExpress.XtraEditors.LabelControl labelControl18;
         private DevExpress.XtraEditors.LabelControl labelControl19;
-        private DevExpress.XtraEditors.CheckEdit checkEdit1;
+        private DevExpress.XtraEditors.CheckEdit checkEditLivePreview;
         private DevExpress.XtraEditors.SimpleButton btnExport;
         private DevExpress.XtraEditors.SimpleButton btnImport;
         private DevExpress.XtraEditors.LabelControl labelControl2;

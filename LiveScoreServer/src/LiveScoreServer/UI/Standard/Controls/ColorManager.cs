@@ -88,8 +88,8 @@ namespace LiveScoreServer.UI.Standard.Controls
                 textPicker = new LiveScoreServer.UI.Controls.ColorControls.WPFColorPicker();
                 // Each picker is hosted in the matching ElementHost; the Brush properties below
                 // read and write these pickers, so they fail if construction here threw.
-                RedDressAwayColorPicker.Child = awayPicker;
-                RedDressHomeColorPicker.Child = homePicker;
+                AwayColorPicker.Child = awayPicker;
+                HomeColorPicker.Child = homePicker;
                 PrimaryColorPicker.Child = primaryPicker;
                 SecondaryColorPicker.Child = secondaryPicker;
                 TextColorPicker.Child = textPicker;
@@ -108,7 +108,7 @@ namespace LiveScoreServer.UI.Standard.Controls
         }      
 
         #region Event Handlers
-        void btnCancel_Click(object sender, System.EventArgs e)
+        void btnApply_Click(object sender, System.EventArgs e)
         {
             // Apply closes the form with an OK result only when every colour is set; otherwise the
             // form stays open so the operator can fill the missing colour.
@@ -122,7 +122,7 @@ namespace LiveScoreServer.UI.Standard.Controls
 
         }
 
-        void btnOK_Click(object sender, System.EventArgs e)
+        void btnClose_Click(object sender, System.EventArgs e)
         {
             // Close disposes the form without setting a dialog result, so the colours picked are
             // not returned as applied.
@@ -249,14 +249,14 @@ namespace LiveScoreServer.UI.Standard.Controls
             // Picker edits pass force as false and are ignored while Live Preview is unchecked;
             // toggling the checkbox passes true, so unchecking it still pushes the current colours
             // once.
-            if (force == false && checkEdit1.Checked == false)
+            if (force == false && checkEditLivePreview.Checked == false)
                 return;
 
             if (OnPreviewUpdated != null)
                 OnPreviewUpdated(this, new ColorPreviewEventArgs() { Colors = SelectedColors });
         }
 
-        void checkEdit1_CheckedChanged(object sender, EventArgs e)
+        void checkEditLivePreview_CheckedChanged(object sender, EventArgs e)
         {
             // Forced so that both checking and unchecking Live Preview send the current scheme to
             // the scoreboard.
