@@ -59,7 +59,7 @@ log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().Dec
             }
         }
 
-        static bool activeScoreboard = false;
+        static bool _shouldBeLive = false;
 
         /// <summary>
         /// Whether the user (or no user at all!) would like the scoreboard to be shown on the public
@@ -69,8 +69,8 @@ log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().Dec
         {
             // This only records the wish to show the overlay; Live reports whether a display
             // server is actually connected.
-            get { return activeScoreboard; }
-            set { activeScoreboard = value; }
+            get { return _shouldBeLive; }
+            set { _shouldBeLive = value; }
         }
 
         /// <summary>
@@ -302,14 +302,14 @@ log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().Dec
         /// Holds the KeyID of the selected layout; null until one is chosen. Nothing checks that it
         /// matches an entry in AllLayouts.
         /// </summary>
-        static string _scoreboardGuid = null;
+        static string _selectedScoreboardKey = null;
         /// <summary>
         /// Gets / sets the currently selected scoreboard key
         /// </summary>
         public static string SelectedScoreboardKey
         {
-            get { return _scoreboardGuid; }
-            set { _scoreboardGuid = value; }
+            get { return _selectedScoreboardKey; }
+            set { _selectedScoreboardKey = value; }
         }
 
 

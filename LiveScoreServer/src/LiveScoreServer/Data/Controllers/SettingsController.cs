@@ -404,11 +404,11 @@ namespace LiveScoreServer.Data.Controllers {
                 // Event and Sport are written as their numeric enum values. LoadAppTemplates casts
                 // the same numbers back, so reordering either enum changes the meaning of saved
                 // templates.
-                foreach (var temp in appConnectTemplates) {
+                foreach (var template in appConnectTemplates) {
                     content.AppendFormat($"<Template>");
-                    content.AppendFormat($"<Event>{ (int)temp.Event}</Event>");
-                    content.AppendFormat($"<Sport>{(int)temp.Sport}</Sport>");
-                    content.AppendFormat("<Text>{0}</Text>", SecurityElement.Escape(temp.Text));
+                    content.AppendFormat($"<Event>{ (int)template.Event}</Event>");
+                    content.AppendFormat($"<Sport>{(int)template.Sport}</Sport>");
+                    content.AppendFormat("<Text>{0}</Text>", SecurityElement.Escape(template.Text));
                     content.AppendFormat($"</Template>");
                 }
                 content.AppendFormat($"</AppConnect>");
@@ -416,9 +416,9 @@ namespace LiveScoreServer.Data.Controllers {
                 content.AppendFormat($"<Scoreboards>");
                 // Each layout's sport is written as a number from 1 to 9. Any sport not listed
                 // falls to the default branch and is stored as 1.
-                foreach (ScoreboardLayout tab in userLayouts) {
+                foreach (ScoreboardLayout layout in userLayouts) {
                     int sportID = 1;
-                    switch (tab.Sport) {
+                    switch (layout.Sport) {
                         default:
                         case SportType.American_Football:
                             sportID = 1;
@@ -449,9 +449,9 @@ namespace LiveScoreServer.Data.Controllers {
                             break;
                     }
                     content.AppendFormat($"<Scoreboard>");
-                    content.AppendFormat("<Name>{0}</Name>", SecurityElement.Escape(tab.Name));
+                    content.AppendFormat("<Name>{0}</Name>", SecurityElement.Escape(layout.Name));
                     content.AppendFormat($"<Sport>{sportID}</Sport>");
-                    content.AppendFormat("<Filename>{0}</Filename>", SecurityElement.Escape(tab.Filename));
+                    content.AppendFormat("<Filename>{0}</Filename>", SecurityElement.Escape(layout.Filename));
                     content.AppendFormat($"</Scoreboard>");
                 }
                 content.AppendFormat($"</Scoreboards>");
@@ -726,14 +726,14 @@ namespace LiveScoreServer.Data.Controllers {
             if (doc.DocumentElement != null) {
                 XmlNode node = doc.DocumentElement.SelectSingleNode(name);
                 if (node != null) {
-                    foreach (XmlNode temp in node.ChildNodes) {
-                        AppConnectTemplate tem = new AppConnectTemplate();
-                        tem.Text = temp["Text"].InnerText;
+                    foreach (XmlNode templateNode in node.ChildNodes) {
+                        AppConnectTemplate template = new AppConnectTemplate();
+                        template.Text = templateNode["Text"].InnerText;
                         // The numeric values are cast without range checks, so an unknown number
                         // becomes an undefined enum value rather than failing.
-                        tem.Event = (AppConnectEvent)Convert.ToInt32(temp["Event"].InnerText);
-                        tem.Sport = (SportType)Convert.ToInt32(temp["Sport"].InnerText);
-                        apps.Add(tem);
+                        template.Event = (AppConnectEvent)Convert.ToInt32(templateNode["Event"].InnerText);
+                        template.Sport = (SportType)Convert.ToInt32(templateNode["Sport"].InnerText);
+                        apps.Add(template);
                     }
                 }
             }
@@ -746,48 +746,48 @@ namespace LiveScoreServer.Data.Controllers {
         /// </summary>
         private static List<ScoreboardLayout> LoadUserLayouts(string name, XmlDocument doc) {
             try {
-                List<ScoreboardLayout> tabs = new List<ScoreboardLayout>();
+                List<ScoreboardLayout> layouts = new List<ScoreboardLayout>();
                 if (doc.DocumentElement != null) {
                     XmlNode node = doc.DocumentElement.SelectSingleNode(name);
                     if (node != null) {
-                        foreach (XmlNode temp in node.ChildNodes) {
-                            ScoreboardLayout tab = new ScoreboardLayout();
-                            tab.Name = temp["Name"].InnerText;
-                            tab.Filename = temp["Filename"].InnerText;
-                            string sport = (Convert.ToInt32(temp["Sport"].InnerText) - 1).ToString();
+                        foreach (XmlNode layoutNode in node.ChildNodes) {
+                            ScoreboardLayout layout = new ScoreboardLayout();
+                            layout.Name = layoutNode["Name"].InnerText;
+                            layout.Filename = layoutNode["Filename"].InnerText;
+                            string sport = (Convert.ToInt32(layoutNode["Sport"].InnerText) - 1).ToString();
                             // SaveSettings writes the codes 1 to 9, read here as "0" to "8". A code
                             // outside that range leaves the layout's Sport at its constructed default.
                             if (sport.Equals("0")) {
-                                tab.Sport = SportType.American_Football;
+                                layout.Sport = SportType.American_Football;
                             } else if (sport.Equals("1")) {
-                                tab.Sport = SportType.Basketball;
+                                layout.Sport = SportType.Basketball;
                             }
                             else if (sport.Equals("2")) {
-                                tab.Sport = SportType.Cricket;
+                                layout.Sport = SportType.Cricket;
                             }
                             else if (sport.Equals("3")) {
-                                tab.Sport = SportType.Soccer;
+                                layout.Sport = SportType.Soccer;
                             }
                             else if (sport.Equals("4")) {
-                                tab.Sport = SportType.Volleyball;
+                                layout.Sport = SportType.Volleyball;
                             }
                             else if (sport.Equals("5")) {
-                                tab.Sport = SportType.Field_Hockey;
+                                layout.Sport = SportType.Field_Hockey;
                             }
                             else if (sport.Equals("6")) {
-                                tab.Sport = SportType.Lacrosse;
+                                layout.Sport = SportType.Lacrosse;
                             }
                             else if (sport.Equals("7")) {
-                                tab.Sport = SportType.Tennis;
+                                layout.Sport = SportType.Tennis;
                             }
                             else if (sport.Equals("8")) {
-                                tab.Sport = SportType.Gaelic_Sports;
+                                layout.Sport = SportType.Gaelic_Sports;
                             }
-                            tabs.Add(tab);
+                            layouts.Add(layout);
                         }
                     }
                 }
-                return tabs;
+                return layouts;
             }
             catch (Exception e) {
                 log.Error("Failed loading custom user layouts.", e);

@@ -187,7 +187,7 @@ namespace LiveScoreServer.Data.Interfaces
         /// Each watermark gets the inverse of the configured background colour, so it stays visible
         /// against that background.
         /// </summary>
-        private void SetComplineColors()
+        private void SetComplementColors()
         {
             System.Windows.Media.Color color = Data.Controllers.ColorController.GetWPFColor(Data.Controllers.SettingsController.ColorBackground);
             color = Data.Controllers.ColorController.InvertColor(color);
@@ -251,7 +251,7 @@ namespace LiveScoreServer.Data.Interfaces
         {
             try
             {
-                SetComplineColors();
+                SetComplementColors();
 
                 foreach (Label demo in _demolabels)
                 {

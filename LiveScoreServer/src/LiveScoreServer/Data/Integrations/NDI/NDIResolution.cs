@@ -17,11 +17,11 @@ namespace LiveScoreServer.Data.Integrations.NDI
         int _width = 1920;
         int _height = 1080;
 
-        public NDIResolution(string name, float numerator, float denumerator, bool progressive, int width, int height)
+        public NDIResolution(string name, float numerator, float denominator, bool progressive, int width, int height)
         {
             _name = name;
             _numerator = numerator;
-            _denominator = denumerator;
+            _denominator = denominator;
             _progressive = progressive;
             _width = width;
             _height = height;

@@ -72,16 +72,16 @@ namespace LiveScoreServer.Sports.Tennis.API
                         // The integer "value" is narrowed to a byte before the enum cast, so only
                         // its low 8 bits survive: 257 becomes 1. The result is not checked against
                         // defined TNPointType members.
-                        TNPointType tnknag = (TNPointType)(byte)JSONController.GetInt32(command, "value");
+                        TNPointType awayPoint = (TNPointType)(byte)JSONController.GetInt32(command, "value");
                         LoggingController.AddLog(null, "[Api Call] Set Score Away");
-                        TennisCache.Instance.SetScoreAway(tnknag);
+                        TennisCache.Instance.SetScoreAway(awayPoint);
                     }
                     break;
                 case "score_home":
                     {
-                        TNPointType tnknagh = (TNPointType)(byte)JSONController.GetInt32(command, "value");
+                        TNPointType homePoint = (TNPointType)(byte)JSONController.GetInt32(command, "value");
                         LoggingController.AddLog(null, "[Api Call] Set Score Home");
-                        TennisCache.Instance.SetScoreHome(tnknagh);
+                        TennisCache.Instance.SetScoreHome(homePoint);
                     }
                     break;
                 // The display toggles flip state, so a repeated command undoes the previous one.

@@ -10,7 +10,7 @@ namespace LiveScoreServer.UI.Basic.Panels
     /// </summary>
     public class ScoreboardSettingsChangedEventArgs :EventArgs
     {
-         private LayoutSetup _sb;
+         private LayoutSetup _scoreboard;
 
         public ScoreboardSettingsChangedEventArgs()
         {
@@ -18,8 +18,8 @@ namespace LiveScoreServer.UI.Basic.Panels
 
         public LayoutSetup Scoreboard
         {
-            get { return _sb; }
-            set { _sb = value; }
+            get { return _scoreboard; }
+            set { _scoreboard = value; }
         }
     }
 }
