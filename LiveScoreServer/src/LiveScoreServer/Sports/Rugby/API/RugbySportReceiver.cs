@@ -68,10 +68,10 @@ namespace LiveScoreServer.Sports.Rugby.API
 
                 case "IncreaseScoreAway":
                     {
-                        // The value is cast to byte before the enum, so only its low 8 bits
-                        // survive: 258 becomes 2 and -1 becomes 255. An out-of-range number is not
+                        // RBPointType is a byte enum, so the cast keeps only the low 8 bits:
+                        // 258 becomes 2 and -1 becomes 255. An out-of-range number is not
                         // rejected; it reaches the cache as an undefined RBPointType value.
-                        var points = (RBPointType)(byte)JSONController.GetInt32(command, "points");
+                        var points = (RBPointType)JSONController.GetInt32(command, "points");
                         LoggingController.AddLog(null, "API: Entered an IncreaseScoreAway Command");
                         RugbyCache.Instance.IncreaseScoreAway(points);
                     }
@@ -98,7 +98,7 @@ namespace LiveScoreServer.Sports.Rugby.API
                         // The same byte truncation as IncreaseScoreAway applies, so an Increase
                         // and a Decrease sent with the same out-of-range number both land on the
                         // same RBPointType value.
-                        var points = (RBPointType)(byte)JSONController.GetInt32(command, "points");
+                        var points = (RBPointType)JSONController.GetInt32(command, "points");
                         LoggingController.AddLog(null, "API: Entered a DecreaseScoreAway Command");
                         RugbyCache.Instance.DecreaseScoreAway(points);
                     }
@@ -106,7 +106,7 @@ namespace LiveScoreServer.Sports.Rugby.API
 
                 case "IncreaseScoreHome":
                     {
-                        var points = (RBPointType)(byte)JSONController.GetInt32(command, "points");
+                        var points = (RBPointType)JSONController.GetInt32(command, "points");
                         LoggingController.AddLog(null, "API: Entered an IncreaseScoreHome Command");
                         RugbyCache.Instance.IncreaseScoreHome(points);
                     }
@@ -114,7 +114,7 @@ namespace LiveScoreServer.Sports.Rugby.API
 
                 case "DecreaseScoreHome":
                     {
-                        var points = (RBPointType)(byte)JSONController.GetInt32(command, "points");
+                        var points = (RBPointType)JSONController.GetInt32(command, "points");
                         LoggingController.AddLog(null, "API: Entered a DecreaseScoreHome Command");
                         RugbyCache.Instance.DecreaseScoreHome(points);
                     }
@@ -122,9 +122,9 @@ namespace LiveScoreServer.Sports.Rugby.API
 
                 case "SetPeriod":
                     {
-                        // The half number goes through byte like the points do, so 256 arrives as
+                        // RBHalftime is a byte enum like the points, so 256 arrives as
                         // 0. Whatever value results is handed to SetPeriod as is.
-                        var period = (RBHalftime)(byte)JSONController.GetInt32(command, "half");
+                        var period = (RBHalftime)JSONController.GetInt32(command, "half");
                         LoggingController.AddLog(null, "API: Entered a SetPeriod Command");
                         RugbyCache.Instance.SetPeriod(period);
                     }
@@ -348,7 +348,7 @@ namespace LiveScoreServer.Sports.Rugby.API
 
                 case "SetTerritory":
                     {
-                        // Unlike the score and period cases there is no byte step here, so the
+                        // Unlike the score and period enums, RugbyTerritory is not a byte enum, so the
                         // full Int32 goes straight into RugbyTerritory; any number, defined or
                         // not, is passed on unchanged.
                         var territory = (RugbyTerritory)JSONController.GetInt32(command, "value");

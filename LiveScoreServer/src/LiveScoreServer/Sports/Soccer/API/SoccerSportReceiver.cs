@@ -111,9 +111,9 @@ namespace LiveScoreServer.Sports.Soccer.API
                 case "toggle_halftime":
                     {
                         // Despite the action name, this sets a given halftime state rather than
-                        // toggling. The value is cut to its low byte before the cast, so 256
+                        // toggling. SCHalftime is a byte enum, so the cast keeps the low byte: 256
                         // becomes 0, and it is not checked against defined SCHalftime members.
-                        SCHalftime halftime = (SCHalftime)(byte)JSONController.GetInt32(command, "value");
+                        SCHalftime halftime = (SCHalftime)JSONController.GetInt32(command, "value");
                         LoggingController.AddLog(null, "[Api Call] Set Halftime");
                         SoccerCache.Instance.SetHalfTime(halftime);
                     }

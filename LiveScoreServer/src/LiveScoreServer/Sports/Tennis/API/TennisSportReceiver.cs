@@ -69,17 +69,17 @@ namespace LiveScoreServer.Sports.Tennis.API
                     break;
                 case "score_away":
                     {
-                        // The integer "value" is narrowed to a byte before the enum cast, so only
-                        // its low 8 bits survive: 257 becomes 1. The result is not checked against
+                        // TNPointType is a byte enum, so the cast of the integer "value" keeps only
+                        // its low 8 bits: 257 becomes 1. The result is not checked against
                         // defined TNPointType members.
-                        TNPointType awayPoint = (TNPointType)(byte)JSONController.GetInt32(command, "value");
+                        TNPointType awayPoint = (TNPointType)JSONController.GetInt32(command, "value");
                         LoggingController.AddLog(null, "[Api Call] Set Score Away");
                         TennisCache.Instance.SetScoreAway(awayPoint);
                     }
                     break;
                 case "score_home":
                     {
-                        TNPointType homePoint = (TNPointType)(byte)JSONController.GetInt32(command, "value");
+                        TNPointType homePoint = (TNPointType)JSONController.GetInt32(command, "value");
                         LoggingController.AddLog(null, "[Api Call] Set Score Home");
                         TennisCache.Instance.SetScoreHome(homePoint);
                     }
@@ -101,7 +101,7 @@ namespace LiveScoreServer.Sports.Tennis.API
                     {
                         // Same byte narrowing as the score values; the side is not range-checked
                         // before ChangeSide.
-                        TNSide side = (TNSide)(byte)JSONController.GetInt32(command, "value");
+                        TNSide side = (TNSide)JSONController.GetInt32(command, "value");
                         LoggingController.AddLog(null, "Change Side");
                         TennisCache.Instance.ChangeSide(side);
                     }
