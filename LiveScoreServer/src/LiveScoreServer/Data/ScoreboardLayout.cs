@@ -106,8 +106,7 @@ log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().Dec
                 {
                     // Embedded layouts are looked up as manifest resources of the running
                     // assembly, under Filename, which already holds the resource prefix.
-                    string scoreboardLayout = Filename;
-                    using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(scoreboardLayout))
+                    using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(Filename))
                     {
                         StreamReader sr = new StreamReader(stream);
                         scoreboardLayoutXAML = sr.ReadToEnd();

@@ -313,13 +313,11 @@ namespace LiveScoreServer.Data.Controllers {
                 // not created.
                 if (!Directory.Exists(SettingsDirectory)) {
                     //Create LiveScoreServer directory
-                    string LiveScoreServerDirectory = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData),
-                                                                    "LiveScoreServer");
-                    DirectoryInfo SettingsDirInfo = Directory.CreateDirectory(LiveScoreServerDirectory);
+                    Directory.CreateDirectory(SettingsDirectory);
 
                     //Create LiveScoreServer/ScoreboardLayouts directory
-                    string ScoreboardLayoutsDirectory = Path.Combine(LiveScoreServerDirectory,"ScoreboardLayouts");
-                    DirectoryInfo ScoreboardLayoutsDirInfo = Directory.CreateDirectory(ScoreboardLayoutsDirectory);
+                    string ScoreboardLayoutsDirectory = Path.Combine(SettingsDirectory,"ScoreboardLayouts");
+                    Directory.CreateDirectory(ScoreboardLayoutsDirectory);
                 }
                 return true;
             }
@@ -517,7 +515,7 @@ namespace LiveScoreServer.Data.Controllers {
                 // neither.
                 XmlNode root = doc.FirstChild;
 
-                googleAnalytics = (root).GetBoolean("GoogleAnalytics", true);
+                googleAnalytics = root.GetBoolean("GoogleAnalytics", true);
 
                 // XMLHelper takes its document paths under the root element, as the root-based
                 // GetBoolean calls do.
@@ -529,7 +527,7 @@ namespace LiveScoreServer.Data.Controllers {
 
                 animationsEnabled = XMLHelper.GetBoolean("Server/Animations/Enabled", doc, true);
 
-                SFTPserver = (root).GetBoolean("SFTP/Enabled", false);
+                SFTPserver = root.GetBoolean("SFTP/Enabled", false);
 
                 imagePath1 = XMLHelper.GetString("ImageSelector/Path", doc);
                 imagePathHome = XMLHelper.GetString("ImageSelector/ImageHome", doc);
@@ -595,7 +593,7 @@ namespace LiveScoreServer.Data.Controllers {
                     StatCrew.LoadXML(StatCrewXmlNode);
                 }
                 else {
-                    StatCrew.Enabled = (root).GetBoolean("StatCrew/Enabled", false);
+                    StatCrew.Enabled = root.GetBoolean("StatCrew/Enabled", false);
                     StatCrew.InputType = XMLHelper.GetInt32("StatCrew/InputType",doc,0);
                     StatCrew.Filename = XMLHelper.GetString("StatCrew/FILE/Filename", doc);
                     StatCrew.FileURL = XMLHelper.GetString("StatCrew/FILE/URL/URL", doc);

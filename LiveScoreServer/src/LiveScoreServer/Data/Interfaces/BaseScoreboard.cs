@@ -110,7 +110,7 @@ namespace LiveScoreServer.Data.Interfaces
             {
                 Console.WriteLine("Could not find the Grid");
 
-                global::log4net.LogManager.GetLogger(global::System.Reflection.MethodBase.GetCurrentMethod().DeclaringType).Error("Could not find the Grid", null);
+                log.Error("Could not find the Grid", null);
                 return false;
             }
 
@@ -219,7 +219,7 @@ namespace LiveScoreServer.Data.Interfaces
             // grow beyond 150 x 50.
             label.LayoutTransform = new RotateTransform(-35);
 
-            int index = _gridMain.Children.Add(label);
+            _gridMain.Children.Add(label);
             _demolabels.Add(label);
         }
 
@@ -276,7 +276,7 @@ namespace LiveScoreServer.Data.Interfaces
             catch (Exception e)
             {
                 log.Error("RefreshBaseScoreboard", e);
-                System.Windows.MessageBoxResult result = System.Windows.MessageBox.Show("Ett oväntat fel inträffade! Meddelande:\n" + e.Message);
+                System.Windows.MessageBox.Show("Ett oväntat fel inträffade! Meddelande:\n" + e.Message);
             }
         }
 
@@ -421,7 +421,7 @@ namespace LiveScoreServer.Data.Interfaces
                     }
                     catch (Exception ex)
                     {
-                        global::log4net.LogManager.GetLogger(global::System.Reflection.MethodBase.GetCurrentMethod().DeclaringType).Error("Loading Tag-#image: " + child.Tag, ex);
+                        log.Error("Loading Tag-#image: " + child.Tag, ex);
                     }
                 }
             }
@@ -452,7 +452,7 @@ namespace LiveScoreServer.Data.Interfaces
            // The transform is captured on the calling thread, because the background task can only
            // touch the grid through the Dispatcher.
            var transform = _gridMain.RenderTransform;
-            var task = System.Threading.Tasks.Task.Factory.StartNew(() =>
+            System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
                 try
                 {

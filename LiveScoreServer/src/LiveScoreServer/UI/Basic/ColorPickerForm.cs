@@ -51,8 +51,8 @@ namespace LiveScoreServer.UI.Basic
         /// </summary>
         public new Color Color
         {
-            get { return (rgb).SelectedColor; }
-            set { (rgb).SelectedColor = value; }
+            get { return rgb.SelectedColor; }
+            set { rgb.SelectedColor = value; }
         }
     }
 }

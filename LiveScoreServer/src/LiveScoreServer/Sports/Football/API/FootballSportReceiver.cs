@@ -24,7 +24,7 @@ namespace LiveScoreServer.Sports.Football.API
         /// </summary>
         public void OnClientConnected(LiveScoreClient client)
         {
-            FootballSportSender sender = new FootballSportSender(client);
+            new FootballSportSender(client);
         }
 
         /// <summary>
@@ -44,19 +44,19 @@ namespace LiveScoreServer.Sports.Football.API
                     // Each branch logs before it calls the cache, so the log still records the
                     // request if the cache call then throws.
                     Data.LoggingController.AddLog(null, "Receive from clients: starGame");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.StartGame();
+                    FootballCache.Instance.StartGame();
                     break;
                 case "App.PanelGame.StopGame":
                     Data.LoggingController.AddLog(null, "Receive from clients: stopGame");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.StopGame();
+                    FootballCache.Instance.StopGame();
                     break;
                 case "App.PanelGame.ShowGameTime":
                     Data.LoggingController.AddLog(null, "Receive from clients: showGameTime");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.StartTime();
+                    FootballCache.Instance.StartTime();
                     break;
                 case "App.PanelGame.HideGameTime":
                     Data.LoggingController.AddLog(null, "Receive from clients: hideGameTime");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.StopTime();
+                    FootballCache.Instance.StopTime();
                     break;
                 case "App.PanelTeam.IncrementScoreAway":
                     // Score changes carry a positive amount in "Score". Zero or negative values
@@ -65,7 +65,7 @@ namespace LiveScoreServer.Sports.Football.API
                     if (incrementScoreAway > 0)
                     {
                         Data.LoggingController.AddLog(null, "Receive from clients: increaseScoreAway");
-                        LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.IncreaseScoreAway(incrementScoreAway);
+                        FootballCache.Instance.IncreaseScoreAway(incrementScoreAway);
                     }
                     break;
                 case "App.PanelTeam.DecrementScoreAway":
@@ -75,7 +75,7 @@ namespace LiveScoreServer.Sports.Football.API
                     if (decrementScoreAway > 0)
                     {
                         Data.LoggingController.AddLog(null, "Receive from clients: decreaseScoreAway");
-                        LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.DecreaseScoreAway(decrementScoreAway);
+                        FootballCache.Instance.DecreaseScoreAway(decrementScoreAway);
                     }
                     break;
                 case "App.PanelTeam.IncrementScoreHome":
@@ -83,7 +83,7 @@ namespace LiveScoreServer.Sports.Football.API
                     if (incrementScoreHome > 0)
                     {
                         Data.LoggingController.AddLog(null, "Receive from clients: increaseScoreHome");
-                        LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.IncreaseScoreHome(incrementScoreHome);
+                        FootballCache.Instance.IncreaseScoreHome(incrementScoreHome);
                     }
                     break;
                 case "App.PanelTeam.DecrementScoreHome":
@@ -91,7 +91,7 @@ namespace LiveScoreServer.Sports.Football.API
                     if (decrementScoreHome > 0)
                     {
                         Data.LoggingController.AddLog(null, "Receive from clients: decreaseScoreHome");
-                        LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.DecreaseScoreHome(decrementScoreHome);
+                        FootballCache.Instance.DecreaseScoreHome(decrementScoreHome);
                     }
                     break;
                 case "App.PanelGame.SetGameTime":
@@ -99,7 +99,7 @@ namespace LiveScoreServer.Sports.Football.API
                     // whatever FootballCache.SetTime expects.
                     int setGameTime = JSONController.GetInt32(command, "gameTime");
                     Data.LoggingController.AddLog(null, "Receive from clients: setGame " + setGameTime);
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.SetTime(setGameTime);
+                    FootballCache.Instance.SetTime(setGameTime);
                     break;
                 case "App.PanelGame.SetDownsYards":
                     // Down and yards are read separately and handed over together in one
@@ -107,60 +107,60 @@ namespace LiveScoreServer.Sports.Football.API
                     int gameDown = JSONController.GetInt32(command, "gameDown");
                     int gameYards = JSONController.GetInt32(command, "gameYards");
                     Data.LoggingController.AddLog(null, "Receive from clients: SwitchDownsYards");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.SetDownsYards(gameDown, gameYards);
+                    FootballCache.Instance.SetDownsYards(gameDown, gameYards);
                     break;
                 case "App.PanelGame.SetDownsGoal":
                     // Only the down is read here; a goal situation carries no yards value.
                     int gameDown2 = JSONController.GetInt32(command, "gameDown");
                     Data.LoggingController.AddLog(null, "Receive from clients: SwitchDownsGoal");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.SetDownsGoal(gameDown2);
+                    FootballCache.Instance.SetDownsGoal(gameDown2);
                     break;
                 case "App.PanelGame.IncrementTimeoutAway":
                     Data.LoggingController.AddLog(null, "Receive from clients: timeoutAwayUp");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.TimeoutAwayUp();
+                    FootballCache.Instance.TimeoutAwayUp();
                     break;
                 case "App.PanelGame.IncrementQuarter":
                     Data.LoggingController.AddLog(null, "Receive from clients: increaseQuarter");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.IncreaseQuarter();
+                    FootballCache.Instance.IncreaseQuarter();
                     break;
                 case "App.PanelGame.DecrementQuarter":
                     Data.LoggingController.AddLog(null, "Receive from clients: decreaseQuarter");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.DecreaseQuarter();
+                    FootballCache.Instance.DecreaseQuarter();
                     break;
                 case "App.PanelGame.ToggleFlag":
                     Data.LoggingController.AddLog(null, "Receive from clients: toggleFlag");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.ToggleFlag();
+                    FootballCache.Instance.ToggleFlag();
                     break;
                 case "App.PanelGame.ToggleDownsYards":
                     Data.LoggingController.AddLog(null, "Receive from clients: toggleDownsYards");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.ToggleDownsYards();
+                    FootballCache.Instance.ToggleDownsYards();
                     break;
                 case "App.PanelGame.InrecementTimeoutHome":
                     Data.LoggingController.AddLog(null, "Receive from clients: timeoutAwayUp");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.TimeoutAwayUp();
+                    FootballCache.Instance.TimeoutAwayUp();
                     break;
                 case "App.PanelGame.IncrementTimeoutHome":
                     Data.LoggingController.AddLog(null, "Receive from clients: timeoutHomeUp");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.TimeoutHomeUp();
+                    FootballCache.Instance.TimeoutHomeUp();
                     break;
                 case "App.PanelGame.DecrementTimeoutHome":
                     Data.LoggingController.AddLog(null, "Receive from clients: timeoutHomeDown");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.TimeoutHomeDown();
+                    FootballCache.Instance.TimeoutHomeDown();
                     break;
                 case "App.PanelGame.ResetYardsDowns":
                     Data.LoggingController.AddLog(null, "Receive from clients: resetYardsDowns");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.ResetDownsYards();
+                    FootballCache.Instance.ResetDownsYards();
                     break;
                 case "App.PanelGame.ResetGameTime":
                     Data.LoggingController.AddLog(null, "Receive from clients: resetGameTime");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.ResetTime();
+                    FootballCache.Instance.ResetTime();
                     break;
                 case "App.PanelGame.SetPossession":
                     int setPossession = JSONController.GetInt32(command, "gamePossession");
                     UI.Basic.Sports.Football.FBPossession setPoss =
                         (UI.Basic.Sports.Football.FBPossession)setPossession;
                     Data.LoggingController.AddLog(null, "Receive from clients: setPossession");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.SetPossession(setPoss);
+                    FootballCache.Instance.SetPossession(setPoss);
                     break;
                 case "App.PanelGame.SetYardsLine":
                     // The yard line is read from the "gameYards" key, the same key SetDownsYards
@@ -168,7 +168,7 @@ namespace LiveScoreServer.Sports.Football.API
                     // command.
                     int yardline = JSONController.GetInt32(command, "gameYards");
                     Data.LoggingController.AddLog(null, "Receive from clients: setYardline");
-                    LiveScoreServer.UI.Plugins.Football.Base.FootballCache.Instance.SetYardLine(yardline);
+                    FootballCache.Instance.SetYardLine(yardline);
                     break;
                 default:
                     // Unknown commands are written only to the console, not to the

@@ -3,7 +3,7 @@ using System;
  *Created for sending commands from client to sports engine.
  */
 using MineRia.LiveScore.SportsEngine.Hockey;
-using   LiveScoreServer.Data;
+using LiveScoreServer.Data;
 using LiveScoreServer.Data.API_Server;
 
 namespace LiveScoreServer.Sports.Hockey.API
@@ -113,7 +113,7 @@ namespace LiveScoreServer.Sports.Hockey.API
                     int playerNumber = JSONController.GetInt32(command, "playerNumber");
                     // Casting an int to an enum in C# does no range check, so any number the
                     // client sends passes through unchanged.
-                    Data.   HockeySide parsedSide = (Data.   HockeySide)side;
+                    Data.HockeySide parsedSide = (Data.HockeySide)side;
                     Data.HockeyPenalty penalty = (Data.HockeyPenalty)JSONController.GetInt32(command, "penalty");
 
                     LoggingController.AddLog(null, "Setting penalty for" + playerName);

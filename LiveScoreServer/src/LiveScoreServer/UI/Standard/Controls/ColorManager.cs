@@ -81,11 +81,11 @@ namespace LiveScoreServer.UI.Standard.Controls
 
             try
             {
-                awayPicker = new LiveScoreServer.UI.Controls.ColorControls.WPFColorPicker();
-                homePicker = new LiveScoreServer.UI.Controls.ColorControls.WPFColorPicker();
-                primaryPicker = new LiveScoreServer.UI.Controls.ColorControls.WPFColorPicker();
-                secondaryPicker = new LiveScoreServer.UI.Controls.ColorControls.WPFColorPicker();
-                textPicker = new LiveScoreServer.UI.Controls.ColorControls.WPFColorPicker();
+                awayPicker = new WPFColorPicker();
+                homePicker = new WPFColorPicker();
+                primaryPicker = new WPFColorPicker();
+                secondaryPicker = new WPFColorPicker();
+                textPicker = new WPFColorPicker();
                 // Each picker is hosted in the matching ElementHost; the Brush properties below
                 // read and write these pickers, so they fail if construction here threw.
                 AwayColorPicker.Child = awayPicker;
@@ -143,11 +143,11 @@ namespace LiveScoreServer.UI.Standard.Controls
                     // The five elements are written under one colors root in the same names the
                     // import reads back.
                     doc.AppendFormat("<?xml version=\"1.0\"?><colors>");
-                    doc.AppendFormat(LiveScoreServer.Data.BrushController.GetXMLFromBrush("PrimaryColor", PrimaryColor));
-                    doc.AppendFormat(LiveScoreServer.Data.BrushController.GetXMLFromBrush("SecondaryColor", SecondaryColor));
-                    doc.AppendFormat(LiveScoreServer.Data.BrushController.GetXMLFromBrush("AwayColor", AwayColor));
-                    doc.AppendFormat(LiveScoreServer.Data.BrushController.GetXMLFromBrush("HomeColor", HomeColor));
-                    doc.AppendFormat(LiveScoreServer.Data.BrushController.GetXMLFromBrush("TextColor", TextColor));
+                    doc.AppendFormat(BrushController.GetXMLFromBrush("PrimaryColor", PrimaryColor));
+                    doc.AppendFormat(BrushController.GetXMLFromBrush("SecondaryColor", SecondaryColor));
+                    doc.AppendFormat(BrushController.GetXMLFromBrush("AwayColor", AwayColor));
+                    doc.AppendFormat(BrushController.GetXMLFromBrush("HomeColor", HomeColor));
+                    doc.AppendFormat(BrushController.GetXMLFromBrush("TextColor", TextColor));
                     doc.AppendFormat("</colors>");
                     // The writer is opened only after the whole document is built, so a failure
                     // while building leaves no partial file.
@@ -184,20 +184,20 @@ namespace LiveScoreServer.UI.Standard.Controls
                     // Any colour element absent from the file falls back to black, so a partial
                     // file still fills all five pickers.
                     Brush defaultBrush = System.Windows.Media.Brushes.Black;
-                    this.PrimaryColor = (Brush)(LiveScoreServer.Data.BrushController.GetBrushFromXML("PrimaryColor", defaultBrush, doc));
-                    this.SecondaryColor = (Brush)(LiveScoreServer.Data.BrushController.GetBrushFromXML("SecondaryColor", defaultBrush, doc));
-                    this.AwayColor = (Brush)(LiveScoreServer.Data.BrushController.GetBrushFromXML("AwayColor", defaultBrush, doc));
-                    this.HomeColor = (Brush)(LiveScoreServer.Data.BrushController.GetBrushFromXML("HomeColor", defaultBrush, doc));
-                    this.TextColor = (Brush)(LiveScoreServer.Data.BrushController.GetBrushFromXML("TextColor", defaultBrush, doc));
+                    this.PrimaryColor = BrushController.GetBrushFromXML("PrimaryColor", defaultBrush, doc);
+                    this.SecondaryColor = BrushController.GetBrushFromXML("SecondaryColor", defaultBrush, doc);
+                    this.AwayColor = BrushController.GetBrushFromXML("AwayColor", defaultBrush, doc);
+                    this.HomeColor = BrushController.GetBrushFromXML("HomeColor", defaultBrush, doc);
+                    this.TextColor = BrushController.GetBrushFromXML("TextColor", defaultBrush, doc);
                     // Raised after all five setters so the preview sees the complete imported
                     // scheme rather than one update per colour.
                     OnColorChanged();
-                    System.Windows.Forms.DialogResult result = XtraMessageBox.Show("Import completed successfully.");
+                    XtraMessageBox.Show("Import completed successfully.");
                 }
                 catch (Exception ex)
                 {
                     log.Error("Import failed: Failed to read XML doc from the following file: ", ex);
-                    System.Windows.Forms.DialogResult result = XtraMessageBox.Show("An error occured while trying to open the file: " + ex.Message);
+                    XtraMessageBox.Show("An error occured while trying to open the file: " + ex.Message);
                 }
             }
         }
