@@ -30,7 +30,7 @@ namespace LiveScoreServer.Data.Controllers {
         /// <summary>
         /// Server remote control mode
         /// </summary>
-        private static int controlMode = 2;
+        private static int controlMode = (int)RemoteControlMode.FullControl;
 
         private static int selectedScoreboard = 0;
 
@@ -209,7 +209,7 @@ namespace LiveScoreServer.Data.Controllers {
         public static RemoteControlMode ControlMode {
             // The stored integer is cast without validation, so a saved mode outside the enum's
             // defined values reads back as an undefined RemoteControlMode. The initialiser value
-            // is 2.
+            // is FullControl.
             get { return (RemoteControlMode)controlMode; }
             set { controlMode = (int)value; }
         }
@@ -519,7 +519,7 @@ namespace LiveScoreServer.Data.Controllers {
 
                 // XMLHelper takes its document paths under the root element, as the root-based
                 // GetBoolean calls do.
-                controlMode = XMLHelper.GetInt32("Server/RemoteControl/Mode", doc, 2);
+                controlMode = XMLHelper.GetInt32("Server/RemoteControl/Mode", doc, (int)RemoteControlMode.FullControl);
                 selectedScoreboard = XMLHelper.GetInt32("Scoreboard/Selected", doc);
 
                 serverPort = XMLHelper.GetString("Server/Port", doc);
