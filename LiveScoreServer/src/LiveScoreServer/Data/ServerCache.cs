@@ -287,12 +287,12 @@ log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().Dec
         /// </summary>
         /// <param name="sport"></param>
         /// <param name="name"></param>
-        /// <param name="value"></param>
-        private static void AddScoreboard(SportType sport, string name, string value)
+        /// <param name="file"></param>
+        private static void AddScoreboard(SportType sport, string name, string file)
         {
             // Built-in layouts are always embedded. The stored Filename already includes the
             // resource namespace prefix, and it also serves as the layout's KeyID.
-            ScoreboardLayout layout = new ScoreboardLayout() { Name = name, Filename = "LiveScoreServer.Scoreboards." + value, Sport = sport, Embedded = true };
+            ScoreboardLayout layout = new ScoreboardLayout() { Name = name, Filename = "LiveScoreServer.Scoreboards." + file, Sport = sport, Embedded = true };
             _layouts.Add(layout);
         }
         #endregion

@@ -66,11 +66,11 @@ namespace LiveScoreServer.Sports.Basketball.API
                     }
                     break;
                 case APICommandStrings.DecreaseScoreAway:
-                    int awayPoints2 = JSONController.GetInt32(command, APICommandStrings.Points);
-                    if (awayPoints2 > 0)
+                    int awayPointsRemoved = JSONController.GetInt32(command, APICommandStrings.Points);
+                    if (awayPointsRemoved > 0)
                     {
                         LoggingController.AddLog(null, "API: Decrease score away");
-                        BasketballCache.Instance.DecreaseScoreAway(awayPoints2);
+                        BasketballCache.Instance.DecreaseScoreAway(awayPointsRemoved);
                     }
                     break;
                 case APICommandStrings.IncreaseScoreHome:
@@ -82,11 +82,11 @@ namespace LiveScoreServer.Sports.Basketball.API
                     }
                     break;
                 case APICommandStrings.DecreaseScoreHome:
-                    int homePoints2 = JSONController.GetInt32(command, APICommandStrings.Points);
-                    if (homePoints2 > 0)
+                    int homePointsRemoved = JSONController.GetInt32(command, APICommandStrings.Points);
+                    if (homePointsRemoved > 0)
                     {
                         LoggingController.AddLog(null, "API: Decrease score home");
-                        BasketballCache.Instance.DecreaseScoreHome(homePoints2);
+                        BasketballCache.Instance.DecreaseScoreHome(homePointsRemoved);
                     }
                     break;
                 case APICommandStrings.IncrementPeriod:

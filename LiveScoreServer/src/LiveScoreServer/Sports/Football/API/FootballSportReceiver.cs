@@ -111,9 +111,9 @@ namespace LiveScoreServer.Sports.Football.API
                     break;
                 case "App.PanelGame.SetDownsGoal":
                     // Only the down is read here; a goal situation carries no yards value.
-                    int gameDown2 = JSONController.GetInt32(command, "gameDown");
+                    int goalDown = JSONController.GetInt32(command, "gameDown");
                     Data.LoggingController.AddLog(null, "Receive from clients: SwitchDownsGoal");
-                    FootballCache.Instance.SetDownsGoal(gameDown2);
+                    FootballCache.Instance.SetDownsGoal(goalDown);
                     break;
                 case "App.PanelGame.IncrementTimeoutAway":
                     Data.LoggingController.AddLog(null, "Receive from clients: timeoutAwayUp");
